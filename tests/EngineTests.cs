@@ -71,6 +71,20 @@ public unsafe class EngineTests
     }
 
     [Fact]
+    public void Egg_survival_falls_from_the_normal_lower_limit_to_the_low_limit_wet_and_dry()
+    {
+        foreach (var (minimum, survival) in new[] { (10.0, 1.0), (5.0, 0.75), (0.0, 0.5) })
+        {
+            var wet = new Eggs_Cohort { num = 1000, height = 1 };
+            Day(&wet, maximum: 25, minimum: minimum);
+            Assert.Equal(1000 * survival, wet.num, 9);
+            var dry = new Eggs_Cohort { num = 1000, height = 1 };
+            Day(&dry, water: 0, maximum: 25, dryMinimum: minimum);
+            Assert.Equal(1000 * 0.95 * survival, dry.num, 9);
+        }
+    }
+
+    [Fact]
     public void Eggs_embryonate_then_hatch_by_flooding_and_temperature()
     {
         var cohort = new Eggs_Cohort { num = 1000, height = 1 };
@@ -306,6 +320,22 @@ public unsafe class EngineTests
         var normal = Enumerable.Range(0, 2000).Select(i => Module.Normal_Deviate(4, 2)).ToArray();
         Assert.InRange(normal.Average(), 3.8, 4.2);
         Assert.InRange(Math.Sqrt(normal.Select(v => (v - 4) * (v - 4)).Average()), 1.8, 2.2);
+    }
+
+    [Fact]
+    public void Multinomial_deviate_draws_whole_counts_that_add_up_to_n()
+    {
+        var p = new[] { 0.25, 0.25, 0.5 };
+        var ix = new double[3];
+        for (int draw = 0; draw < 200; draw++)
+        {
+            Module.Multinomial_Deviate(10, p, 3, ix);
+            Assert.Equal(10.0, ix.Sum());
+            Assert.All(ix, count => Assert.Equal(Math.Floor(count), count));
+        }
+        Module.Multinomial_Deviate(100000, p, 3, ix);
+        for (int i = 0; i < 3; i++)
+            Assert.InRange(ix[i] / 100000, p[i] - 0.01, p[i] + 0.01);
     }
 
     [Fact]

@@ -1,3 +1,5 @@
+using System;
+
 internal static partial class Module{
     /// <summary>
     /// draws a binomial deviate for n trials with probability pp
@@ -12,18 +14,23 @@ internal static partial class Module{
 
 
     /// <summary>
-    /// splits n into ncat categories by the fractions in p
+    /// draws a multinomial deviate: splits n into ncat categories by the fractions in p
     /// </summary>
     /// <param name="n"></param>
     /// <param name="p"></param>
     /// <param name="ncat"></param>
     /// <param name="ix"></param>
     public static void Multinomial_Deviate(double n, double[] p, int ncat, double[] ix){
-        for (int i = 0; i < ncat; i++){
-            // Stores the exact share rather than a random draw, so values can be fractional: n=10,
-            // p[i]=0.25 gives 2.5. p and ix need ncat entries.
-            ix[i] = p[i] * n;
+        double left = n, share = 1.0;
+        for (int i = 0; i < ncat - 1; i++){
+            // Each category draws its count binomially from what is left, with its part of the
+            // probability that is left; the last category takes the rest, so the counts add up to
+            // n. p and ix need ncat entries.
+            ix[i] = share > 0.0 ? ignbin((int) left, Math.Min(1.0, p[i] / share)) : 0.0;
+            left -= ix[i];
+            share -= p[i];
         }
+        ix[ncat - 1] = left;
     }
 
 

@@ -65,7 +65,7 @@ internal partial class Module
         }
         if ( minimumTemperature > EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT && minimumTemperature <= EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT )
         {
-            temperatureSurvival = (1.0 - (1.0 - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE) / (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT) * (minimumTemperature - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT)) * temperatureSurvival;
+            temperatureSurvival = (1.0 - (1.0 - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE) / (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT) * (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - minimumTemperature)) * temperatureSurvival;
         }
         // In a dry container the dry-day temperatures replace the wet ones. Each of these
         // assignments overwrites temperatureSurvival instead of multiplying it, so the last
@@ -87,7 +87,7 @@ internal partial class Module
             }
             if ( dryMinimumTemperature > EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT && dryMinimumTemperature <= EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT )
             {
-                temperatureSurvival = 1.0 - (1.0 - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE) / (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT) * (dryMinimumTemperature - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT);
+                temperatureSurvival = 1.0 - (1.0 - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE) / (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT) * (EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT - dryMinimumTemperature);
             }
             // Drying mortality applies only when the water level is exactly zero. Above the
             // sun-exposure limit a single constant is used; at or below it, survival falls
