@@ -1,3 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
 namespace Skeeter_Buster
 {
     partial class Form1
@@ -854,6 +862,666 @@ namespace Skeeter_Buster
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Creates every control that the file declares, places each in its container (a caption
+        /// beside its input, the key that the configuration saves it under on the input's Tag),
+        /// gives each parameter box its starting value and wires the handlers of Form1.cs.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            foreach (FieldInfo field in typeof(Form1).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!field.FieldType.IsSubclassOf(typeof(Component)))
+                    continue;
+                object created = Activator.CreateInstance(field.FieldType);
+                field.SetValue(this, created);
+                if (created is Control control)
+                    control.Name = field.Name;
+                else
+                    components.Add((IComponent)created);
+            }
+            SuspendLayout();
+            Pages(tabControl1, GeneralTP, EcologyTP, GeneDriveParameters_TP, Traditional_TP, Wolbachia_TP, Movement_TP, WeatherFiles_TP, HouseSetup_TP, Output_options_TP);
+            Radios(GeneDriveGB, "GENETIC_CONTROL_METHOD", "0 1 3 4 6", NeutralRB, EURB, MDRB, Medea_RB, FKR_RB);
+            Item(ConfFile_GB, ConfFile_LoadDefault_BT);
+            Item(ConfFile_GB, ConfFile_LoadFile_BT);
+            Item(ConfFile_GB, ConfFile_SaveFile_BT);
+            Item(HouseSetup_GB, HouseSetup_LoadDefault_BT);
+            Item(HouseSetup_GB, HouseSetup_LoadFile_BT);
+            Item(HouseSetup_GB, HouseSetup_SaveFile_BT);
+            Row(GeneralTP, label1, DaysTB, "365");
+            Row(GeneralTP, label287, Rows_TB, "10");
+            Row(GeneralTP, label288, Columns_TB, "10");
+            Row(GeneralTP, label248, HousesTB, "100");
+            Row(GeneralTP, label290, comboBox_SimulationMode, null, "SIMULATION_MODE1");
+            Row(GeneralTP, label291, comboBox_ReproductionMode, null);
+            Row(GeneralTP, label289, comboBox_FoodInput, null);
+            Row(GeneralTP, label253, ChromNumber_TB, "2");
+            Note(GeneralTP, label254, "Genetic control:");
+            Group(GeneralTP, GeneDriveGB);
+            Row(GeneralTP, label292, comboBox_FCStage, null, "FITNESS_COST_STAGE");
+            Group(GeneralTP, ConfFile_GB);
+            Group(GeneralTP, HouseSetup_GB);
+            Pages(EcologyTC, EggsTP, LarvaeTP, FemaleLarvaeTP, MaleLarvaeTP, PupaeTP, FemaleAdultsTP, MaleAdultsTP);
+            Row(EggEnzymeKineticsGB, label2, EggR025TB, "0.01066", "RO25_EMBRYONATION");
+            Row(EggEnzymeKineticsGB, label3, EggDHA_TB, "10798", "DHA_EMBRYONATION");
+            Row(EggEnzymeKineticsGB, label4, EggDHH_TB, "100000", "DHH_EMBRYONATION");
+            Row(EggEnzymeKineticsGB, label5, EggThalf_TB, "14184", "THALF_EMBRYONATION");
+            Row(EggEnzymeKineticsGB, label6, Egg_Phys_Dev_Threshold_TB, "0.95", "PHYSIOLOGICAL_DEVELOPMENT_THRESHOLD_EMBRYONATION");
+            Row(EggSurvivalTemperatureGB, label8, EggSurvivalLowTemperature_TB, "0.1", "EGG_DAILY_SURVIVAL_LOW_TEMPERATURE");
+            Row(EggSurvivalTemperatureGB, label9, EggSurvivalHighTemperature_TB, "0.1", "EGG_DAILY_SURVIVAL_HIGH_TEMPERATURE");
+            Row(EggSurvivalTemperatureGB, label10, EggSurvivalLowTemperatureLimit_TB, "-14", "EGG_DAILY_SURVIVAL_LOW_TEMPERATURE_LIMIT");
+            Row(EggSurvivalTemperatureGB, label11, EggSurvivalNormalTemperatureLowerLimit_TB, "-6", "EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_LOWER_LIMIT");
+            Row(EggSurvivalTemperatureGB, label12, EggSurvivalNormalTemperatureUpperLimit_TB, "30", "EGG_DAILY_SURVIVAL_NORMAL_TEMPERATURE_UPPER_LIMIT");
+            Row(EggSurvivalTemperatureGB, label13, EggSurvivalHighTemperatureLimit_TB, "47", "EGG_DAILY_SURVIVAL_HIGH_TEMPERATURE_LIMIT");
+            Row(EggSurvivalDessication_GB, label19, EggSurvivalWetContainer_TB, "1");
+            Row(EggSurvivalDessication_GB, label18, EggSurvivalDryContainerSunexposureLimit_TB, "0.85", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_SUNEXPOSURE_LIMIT");
+            Row(EggSurvivalDessication_GB, label20, EggSurvival_HighSunexposure_TB, "0.8", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_HIGH_SUNEXPOSURE");
+            Row(EggSurvivalDessication_GB, label17, EggSurvivalDryContainer_LowSunexposure_LowSaturationDeficit_Limit_TB, "10", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_LOW_SUNEXPOSURE_LOW_SATURATIONDEFICIT_LIMIT");
+            Row(EggSurvivalDessication_GB, label16, EggSurvivalDryContainer_LowSunexposure_HighSaturationDeficit_Limit_TB, "30", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_LOW_SUNEXPOSURE_HIGH_SATURATIONDEFICIT_LIMIT");
+            Row(EggSurvivalDessication_GB, label15, EggSurvivalDryContainer_LowSunexposure_LowSaturationDeficit_TB, "0.95", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_LOW_SUNEXPOSURE_LOW_SATURATIONDEFICIT");
+            Row(EggSurvivalDessication_GB, label14, EggSurvivalDryContainer_LowSunexposure_HighSaturationDeficit_TB, "0.6", "EGG_DAILY_SURVIVAL_DRY_CONTAINER_LOW_SUNEXPOSURE_HIGH_SATURATIONDEFICIT");
+            Row(EggSurvivalPredation_GB, label21, EggSurvivalPredation_LowTemperatureLimit_TB, "20", "EGG_DAILY_SURVIVAL_TOPREDATION_LOW_TEMPERATURE_LIMIT");
+            Row(EggSurvivalPredation_GB, label22, EggSurvivalPredation_HighTemperatureLimit_TB, "30", "EGG_DAILY_SURVIVAL_TOPREDATION_HIGH_TEMPERATURE_LIMIT");
+            Row(EggSurvivalPredation_GB, label23, EggSurvivalPredation_LowTemperatureSurvival_TB, "1");
+            Row(EggSurvivalPredation_GB, label24, EggSurvivalPredation_HighTemperatureSurvival_TB, "0.9", "EGG_DAILY_SURVIVAL_TOPREDATION_HIGH_TEMPERATURE");
+            Row(EggHatch_GB, label25, EggHatchTemperatureLimit_TB, "22", "MINIMUM_TEMPERATURE_FOR_EGGHATCH");
+            Row(EggHatch_GB, label26, EggHatchRatio_wo_Flooding_TB, "0.197", "RATIO_OF_EGGS_HATCHING_WITHOUT_FLOODING");
+            Row(EggHatch_GB, label27, EggHatchRatio_w_Flooding_TB, "0.59", "DAILY_RATIO_OF_EMBRYONATED_EGGS_THAT_HATCH_IF_SUBMERGED");
+            Group(EggsTP, EggEnzymeKineticsGB);
+            Row(EggsTP, label7, EggNominalSurvival_TB, "0.99", "NOMINAL_DAILY_SURVIVAL_EGGS");
+            Group(EggsTP, EggSurvivalTemperatureGB);
+            Group(EggsTP, EggSurvivalDessication_GB);
+            Group(EggsTP, EggSurvivalPredation_GB);
+            Group(EggsTP, EggHatch_GB);
+            Row(LarvaeEnzymeKinetics_GB, label31, LarvaeRho25_TB, "0.01066");
+            Row(LarvaeEnzymeKinetics_GB, label30, LarvaeDHA_TB, "10798");
+            Row(LarvaeEnzymeKinetics_GB, label29, LarvaeDHH_TB, "100000");
+            Row(LarvaeEnzymeKinetics_GB, label28, LarvaeThalfH_TB, "14184");
+            Row(PupationGB, label47, LarvaeCIMSIMPhysDevThresholdPupation_TB, "1");
+            Row(PupationGB, label48, LarvaeSkeeterBusterPhysDevThresholdPupation_TB, "1");
+            Row(PupationGB, label50, LarvaeSkeeterBuster_PhysDevThresholdPupation_First_TB, "0.9");
+            Row(PupationGB, label51, LarvaeSkeeterBuster_PhysDevThreshold_Pupation_Last_TB, "1.1");
+            Row(PupationGB, label52, LarvaeSkeeterBuster_SkeeterBuster_PhysDevThreshold_Pupation_Shape_TB, "4");
+            Group(LarvaeTP, LarvaeEnzymeKinetics_GB);
+            Group(LarvaeTP, PupationGB);
+            Row(LarvaeTP, label70, Larvae_ConversionRateCadaverstoFood_TB, "0.2");
+            Row(LarvaeTP, label71, LarvaeNumberEulerSteps_TB, "8");
+            Pages(LarvaeTC, FemaleLarvaeSurvivalTP, FemaleLarvaeGilpinMcClelland_TP, FemaleLarvaePupation_TP);
+            Row(FemaleLarvaeSurvivalTemperature_GB, label39, FemaleLarvaeSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(FemaleLarvaeSurvivalTemperature_GB, label38, FemaleLarvaeSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(FemaleLarvaeSurvivalTemperature_GB, label37, FemaleLarvaeSurvival_LowTemperatureLimit_TB, "5");
+            Row(FemaleLarvaeSurvivalTemperature_GB, label36, FemaleLarvaeSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(FemaleLarvaeSurvivalTemperature_GB, label35, FemaleLarvaeSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(FemaleLarvaeSurvivalTemperature_GB, label34, FemaleLarvaeSurvival_HighTemperatureLimit_TB, "40");
+            Row(FemaleLarvaeSurvivalTP, label33, FemaleLarvaeNominalSurvival_TB, "0.99");
+            Group(FemaleLarvaeSurvivalTP, FemaleLarvaeSurvivalTemperature_GB);
+            Row(FemaleLarvaeSurvivalTP, label49, FemaleLarvaeSurvivalDessicationDryContainer_TB, "0.9");
+            Row(FemaleLarvaeSurvivalTP, label57, FemaleLarvaeSurvival_MinimumWeight_TB, "0.01");
+            Row(FemaleLarvaeSurvivalTP, label56, FemaleLarvaeSurvival_Fasting_wo_Lipid_Reserve_TB, "0.9");
+            Row(FemaleLarvaeSurvivalTP, label55, FemaleLarvaeSurvival_Fasting_w_LipidReserve_TB, "0.9");
+            Row(FemaleLarvaeSurvivalTP, label58, FemaleLarvaeSurvival_CIMSIM_MaximumPhysDev_TB, "0", "CIMSIM_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL");
+            Row(FemaleLarvaeSurvivalTP, label59, FemaleLarvaeSurvival_Skeeter_Buster_MaximumPhysDev_TB, "0", "SKEETER_BUSTER_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL");
+            Row(FemaleLarvaeSurvivalTP, label69, FemaleLarvaeSurvival_SurvivalatPupationDuetoBirthDefects_TB, "0.98");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label53, FemaleLarvae_CIMSIM_WeightatHatch_TB, "0.01");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label54, FemaleLarvae_Skeeter_Buster_WeightatHatch_TB, "0.01");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label60, FemaleLarvae_FoodtoBiomassConversionRate_TB, "0.5");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label61, FemaleLarvae_FoodExploitationRateIncreaseIncrement_TB, "0.1");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label62, FemaleLarvae_ApproachRatetoAsymptoteatSaturation_TB, "0.2");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label63, FemaleLarvae_RateofMetabolicWeightLoss_TB, "0.01");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label64, FemaleLarvae_MetabolicWeightLossExponent_TB, "0.01");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label65, FemaleLarvae_ChronologicalBasisat26C_TB, "10");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label66, FemaleLarvae_MinimumLipidRatio_TB, "0.1");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label67, FemaleLarvae_ConversionBodyWeighttoLipid_ParameterOne_TB, "0.01");
+            Row(FemaleLarvaeGilpinMcClelland_TP, label68, FemaleLarvae_ConversionBodyWeighttoLipid_ParameterTwo_TB, "0.01");
+            Row(FemaleLarvaePupationSIMSIM_GB, label72, FemaleLarvae_CIMSIM_AbsoluteMinimumPupationWeight_TB, "0.01", "CIMSIM_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION");
+            Row(FemaleLarvaePupationSIMSIM_GB, label73, FemaleLarvae_CIMSIM_MinimalLarvalWeightSlope_withTemperature_TB, "0.01", "CIMSIM_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(FemaleLarvaePupationSIMSIM_GB, label74, FemaleLarvae_CIMSIM_MinimalLarvalWeightIntercept_TB, "0.01", "CIMSIM_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(FemaleLarvaePupationSIMSIM_GB, label75, FemaleLarvae_CIMSIM_PhysDevforMinimumLarvalWeight_TB, "0.01", "CIMSIM_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label76, FemaleLarvae_Skeeter_Buster_AbsoluteMinimumWeightforPupation_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label77, FemaleLarvae_EarliestPupationWeightSlope_withTemperature_Tb, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label78, FemaleLarvae_EarliestPupationWeightIntercept_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label79, FemaleLarvae_EarliestPupationWeightIntercept_25Percent_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label80, FemaleLarvae_EarliestPupationWeightIntercept_50Percent_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label81, FemaleLarvae_EarliestPupationWeightIntercept_75Percent_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label82, FemaleLarvae_EarliestPupationWeightIntercept_100Percent_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100");
+            Row(FemaleLarvaeSkeeter_Buster_Pupation_GB, label83, FemaleLarvae_Skeeter_Buster_PhysDevforMinimumLarvalWeight_TB, "0.01", "SKEETER_BUSTER_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN");
+            Group(FemaleLarvaePupation_TP, FemaleLarvaePupationSIMSIM_GB, "CIMSIM pupation");
+            Group(FemaleLarvaePupation_TP, FemaleLarvaeSkeeter_Buster_Pupation_GB);
+            Fill(FemaleLarvaeTP, LarvaeTC);
+            Pages(MaleLarvaeTC, MaleLarvaeSurvivalTP, MaleGilpinMcClellandTP, MaleLarvaePupation_TP);
+            Row(MaleLarvaeSurvivalTemperature_GB, label45, MaleLarvaeSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(MaleLarvaeSurvivalTemperature_GB, label44, MaleLarvaeSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(MaleLarvaeSurvivalTemperature_GB, label43, MaleLarvaeSurvival_LowTemperatureLimit_TB, "5");
+            Row(MaleLarvaeSurvivalTemperature_GB, label42, MaleLarvaeSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(MaleLarvaeSurvivalTemperature_GB, label41, MaleLarvaeSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(MaleLarvaeSurvivalTemperature_GB, label40, MaleLarvaeSurvival_HighTemperatureLimit_TB, "40");
+            Row(MaleLarvaeSurvivalTP, label32, MaleLarvaeNominalSurvival_TB, "0.99");
+            Group(MaleLarvaeSurvivalTP, MaleLarvaeSurvivalTemperature_GB);
+            Row(MaleLarvaeSurvivalTP, label46, MaleLarvaeSurvivalDessication_DryContainer_TB, "0.9");
+            Row(MaleLarvaeSurvivalTP, label87, MaleLarvaeSurvival_MinimumWeight_TB, "0.01");
+            Row(MaleLarvaeSurvivalTP, label88, MaleLarvaeSurvival_Fasting_wo_Lipid_Reserve_TB, "0.9");
+            Row(MaleLarvaeSurvivalTP, label89, MaleLarvaeSurvival_Fasting_w_LipidReserve_TB, "0.9");
+            Row(MaleLarvaeSurvivalTP, label86, MaleLarvaeSurvival_CIMSIM_MaximumPhysDev_TB, "0", "CIMSIM_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL");
+            Row(MaleLarvaeSurvivalTP, label85, MaleLarvaeSurvival_Skeeter_Buster_MaximumPhysDev_TB, "0", "SKEETER_BUSTER_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL");
+            Row(MaleLarvaeSurvivalTP, label84, MaleLarvaeSurvival_SurvivalatPupationDuetoBirthDefects_TB, "0.98");
+            Row(MaleGilpinMcClellandTP, label91, MaleLarvae_CIMSIM_WeightatHatch_TB, "0.01");
+            Row(MaleGilpinMcClellandTP, label90, MaleLarvae_Skeeter_Buster_WeightatHatch_TB, "0.01");
+            Row(MaleGilpinMcClellandTP, label100, MaleLarvae_FoodtoBiomassConversionRate_TB, "0.5");
+            Row(MaleGilpinMcClellandTP, label99, MaleLarvae_FoodExploitationRateIncreaseIncrement_TB, "0.1");
+            Row(MaleGilpinMcClellandTP, label98, MaleLarvae_ApproachRatetoAsymptoteatSaturation_TB, "0.2");
+            Row(MaleGilpinMcClellandTP, label97, MaleLarvae_RateofMetabolicWeightLoss_TB, "0.01");
+            Row(MaleGilpinMcClellandTP, label96, MaleLarvae_MetabolicWeightLossExponent_TB, "0.01");
+            Row(MaleGilpinMcClellandTP, label95, MaleLarvae_ChronologicalBasisat26C_TB, "10");
+            Row(MaleGilpinMcClellandTP, label94, MaleLarvae_MinimumLipidRatio_TB, "0.1");
+            Row(MaleGilpinMcClellandTP, label93, MaleLarvae_ConversionBodyWeighttoLipid_ParameterOne_TB, "0.01");
+            Row(MaleGilpinMcClellandTP, label92, MaleLarvae_ConversionBodyWeighttoLipid_ParameterTwo_TB, "0.01");
+            Row(groupBox1, label108, MaleLarvae_CIMSIM_AbsoluteMinimumPupationWeight_TB, "0.01", "CIMSIM_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION");
+            Row(groupBox1, label107, MaleLarvae_CIMSIM_MinimalLarvalWeightSlope_withTemperature_TB, "0.01", "CIMSIM_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(groupBox1, label106, MaleLarvae_CIMSIM_MinimalLarvalWeightIntercept_TB, "0.01", "CIMSIM_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(groupBox1, label105, MaleLarvae_CIMSIM_PhysDevforMinimumLarvalWeight_TB, "0.01", "CIMSIM_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN");
+            Row(groupBox2, label116, MaleLarvae_Skeeter_Buster_AbsoluteMinimumWeightforPupation_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION");
+            Row(groupBox2, label115, MaleLarvae_EarliestPupationWeightSlope_withTemperature_Tb, "0.01", "SKEETER_BUSTER_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(groupBox2, label114, MaleLarvae_EarliestPupationWeightIntercept_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T");
+            Row(groupBox2, label113, MaleLarvae_EarliestPupationWeightIntercept_25Percent_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25");
+            Row(groupBox2, label112, MaleLarvae_EarliestPupationWeightIntercept_50Percent_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50");
+            Row(groupBox2, label111, MaleLarvae_EarliestPupationWeightIntercept_75Percent_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75");
+            Row(groupBox2, label110, MaleLarvae_EarliestPupationWeightIntercept_100Percent_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100");
+            Row(groupBox2, label109, MaleLarvae_Skeeter_Buster_PhysDevforMinimumLarvalWeight_TB, "0.01", "SKEETER_BUSTER_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN");
+            Group(MaleLarvaePupation_TP, groupBox1, "CIMSIM pupation");
+            Group(MaleLarvaePupation_TP, groupBox2, "Skeeter Buster pupation");
+            Fill(MaleLarvaeTP, MaleLarvaeTC);
+            Row(PupaeEnzymeKinetics_GB, label101, PupaeRho25C_TB, "0.01066");
+            Row(PupaeEnzymeKinetics_GB, label102, PupaeDHA_TB, "10798");
+            Row(PupaeEnzymeKinetics_GB, label103, PupaeDHH_TB, "100000");
+            Row(PupaeEnzymeKinetics_GB, label104, PupaeThalf_TB, "14184");
+            Row(PupaeEmergence_GB, label120, PupaePhysDevThreshold_TB, "1");
+            Row(PupaeEmergence_GB, label119, PupaeEmergence_Skeeter_Buster_PhysDevThreshold_First_TB, "0.9");
+            Row(PupaeEmergence_GB, label118, PupaeEmergence_Skeeter_Buster_PhysDevThreshold_Last_TB, "1.1");
+            Row(PupaeEmergence_GB, label117, PupaeEmergence_Skeeter_Buster_PhysDevThresholdShape_TB, "4");
+            Pages(PupaeSurvival_TC, FemalePupaeSurvival_TB, MalePupaeSurvival_TP);
+            Row(FemalePupaeSurvivalTemperature_GB, label127, FemalePupaeSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(FemalePupaeSurvivalTemperature_GB, label126, FemalePupaeSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(FemalePupaeSurvivalTemperature_GB, label125, FemalePupaeSurvival_LowTemperatureLimit_TB, "5");
+            Row(FemalePupaeSurvivalTemperature_GB, label124, FemalePupaeSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(FemalePupaeSurvivalTemperature_GB, label123, FemalePupaeSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(FemalePupaeSurvivalTemperature_GB, label122, FemalePupaeSurvival_HighTemperatureLimit_TB, "40");
+            Row(FemalePupaeSurvival_TB, label121, FemalePupaeNominalSurvival_TB, "0.99");
+            Row(FemalePupaeSurvival_TB, label128, FemalePupaeSurvival_Eemergence_TB, "0.98");
+            Group(FemalePupaeSurvival_TB, FemalePupaeSurvivalTemperature_GB);
+            Row(MalePupaeSurvivalTemperature_GB, label136, MalePupaeSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(MalePupaeSurvivalTemperature_GB, label135, MalePupaeSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(MalePupaeSurvivalTemperature_GB, label134, MalePupaeSurvival_LowTemperatureLimit_TB, "5");
+            Row(MalePupaeSurvivalTemperature_GB, label133, MalePupaeSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(MalePupaeSurvivalTemperature_GB, label132, MalePupaeSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(MalePupaeSurvivalTemperature_GB, label131, MalePupaeSurvival_HighTemperatureLimit_TB, "40");
+            Row(MalePupaeSurvival_TP, label129, MalePupaeNominalSurvival_TB, "0.99");
+            Row(MalePupaeSurvival_TP, label130, MalePupaeSurvival_Emergence_TB, "0.98");
+            Group(MalePupaeSurvival_TP, MalePupaeSurvivalTemperature_GB);
+            Group(PupaeTP, PupaeEnzymeKinetics_GB);
+            Group(PupaeTP, PupaeEmergence_GB);
+            PupaeSurvival_TC.Size = new Size(384, 330);
+            Put(PupaeTP, PupaeSurvival_TC, 330);
+            Pages(tabControl2, FemaleAdultsSurvival_TC, FemaleAdultsOther_TC);
+            Note(FemaleAdultsNominalSurvival_SkeeterBuster_GB, label321, "Survival falls with age:");
+            Radios(FemaleAdultsNominalSurvival_SkeeterBuster_GB, "FEMALE_AGE_DEPENDENCE", "0 1 2", FemaleAgeDependenceNone_RB, FemaleAgeDependenceLinear_RB, FemaleAgeDependenceLinearFromAge_RB);
+            Row(FemaleAdultsNominalSurvival_SkeeterBuster_GB, label263, FemaleAdultMaximumAge_TB, "60");
+            Row(FemaleAdultsNominalSurvival_SkeeterBuster_GB, label264, FemaleAdultSenescenceAge_TB, "30");
+            Row(FemaleAdultsNominalSurvival_GB, label143, FemaleAdults_CIMSIM_NominalSurvival_TB, "0.99");
+            Row(FemaleAdultsNominalSurvival_GB, label144, FemaleAdults_SkeeterBuster_NominalSurvival_TB, "0.99");
+            Group(FemaleAdultsNominalSurvival_GB, FemaleAdultsNominalSurvival_SkeeterBuster_GB);
+            Row(FemaleAdultsSurvivalTemperature_GB, label145, FemaleAdultsSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(FemaleAdultsSurvivalTemperature_GB, label150, FemaleAdultsSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(FemaleAdultsSurvivalTemperature_GB, label149, FemaleAdultsSurvival_LowTemperatureLimit_TB, "5");
+            Row(FemaleAdultsSurvivalTemperature_GB, label148, FemaleAdultsSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(FemaleAdultsSurvivalTemperature_GB, label147, FemaleAdultsSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(FemaleAdultsSurvivalTemperature_GB, label146, FemaleAdultsSurvival_HighTemperatureLimit_TB, "40");
+            Row(groupBox3, label157, FemaleAdultsSurvivalDessication_LowSaturationDeficitLimit_TB, "10");
+            Row(groupBox3, label156, FemaleAdultsSurvivalDessication_HighSaturationDeficitLimit_TB, "30");
+            Row(groupBox3, label155, FemaleAdultsSurvivalDessication_LowSaturationDeficitSurvival_TB, "0.95");
+            Row(groupBox3, label152, FemaleAdultsSurvivalDessication_HighSaturationDeficitSurvival_TB, "0.8");
+            Group(FemaleAdultsSurvival_TC, FemaleAdultsNominalSurvival_GB);
+            Group(FemaleAdultsSurvival_TC, FemaleAdultsSurvivalTemperature_GB);
+            Group(FemaleAdultsSurvival_TC, groupBox3, "Survival to dessication");
+            Row(FemaleAdults_EnzymeKinetics_GB, label140, GonotrophicCycle_Rho_25C_TB, "0.01066");
+            Row(FemaleAdults_EnzymeKinetics_GB, label139, GonotrophicCycle_DHA_TB, "10798");
+            Row(FemaleAdults_EnzymeKinetics_GB, label138, GonotrophicCycle_DHH_TB, "100000");
+            Row(FemaleAdults_EnzymeKinetics_GB, label137, GonotrophicCycle_Thalf_TB, "14184");
+            Row(FemaleAdults_EnzymeKinetics_GB, label142, GonotrophicCycle_PhysDevThreshold_FirstCycle_TB, "0.58");
+            Row(FemaleAdults_EnzymeKinetics_GB, label141, GonotrophicCycle_PhysDevThreshold_SecondCycle_TB, "0.83");
+            Group(FemaleAdultsOther_TC, FemaleAdults_EnzymeKinetics_GB);
+            Row(FemaleAdultsOther_TC, label151, FemaleAdults_ConversionDryWeight2WetWeight_TB, "2.1");
+            Row(FemaleAdultsOther_TC, label153, FemaleAdults_FecundityByWetWeight_TB, "46.5");
+            Row(FemaleAdultsOther_TC, label154, FemaleAdults_FecundityDropByAge_TB, "0");
+            Row(FemaleAdultsOther_TC, label158, FemaleAdults_SkeeterBuster_RatioMeanSDFecundity_TB, "0.5");
+            Row(FemaleAdultsOther_TC, label159, FemaleAdults_OvipositionMinimumTemperature_TB, "15");
+            Row(FemaleAdultsOther_TC, label268, OvipositionReductionCoveredCT_TB, "0.5");
+            Fill(FemaleAdultsTP, tabControl2);
+            Note(groupBox5, label320, "Survival falls with age:");
+            Radios(groupBox5, "MALE_AGE_DEPENDENCE", "0 1 2", MaleAgeDependenceNone_RB, MaleAgeDependenceLinear_RB, MaleAgeDependenceLinearFromAge_RB);
+            Row(groupBox5, label266, MaleAdultMaximumAge_TB, "40");
+            Row(groupBox5, label265, MaleAdultSenescenceAge_TB, "20");
+            Row(groupBox4, label164, MaleAdults_CIMSIM_NominalSurvival_TB, "0.99");
+            Row(groupBox4, label163, MaleAdults_SkeeterBuster_NominalSurvival_TB, "0.99");
+            Group(groupBox4, groupBox5, "Skeeter Buster nominal survival");
+            Row(MaleAdultsSurvivalTemperature_GB, label165, MaleAdultsSurvival_LowTemperatureSurvival_TB, "0.05");
+            Row(MaleAdultsSurvivalTemperature_GB, label166, MaleAdultsSurvival_HighTemperatureSurvival_TB, "0.05");
+            Row(MaleAdultsSurvivalTemperature_GB, label167, MaleAdultsSurvival_LowTemperatureLimit_TB, "5");
+            Row(MaleAdultsSurvivalTemperature_GB, label168, MaleAdultsSurvival_NormalTemperature_LowerLimit_TB, "14");
+            Row(MaleAdultsSurvivalTemperature_GB, label169, MaleAdultsSurvival_NormalTemperature_UpperLimit_TB, "34");
+            Row(MaleAdultsSurvivalTemperature_GB, label170, MaleAdultsSurvival_HighTemperatureLimit_TB, "40");
+            Row(MaleAdultsSurvivalDessication_GB, label171, MaleAdultsSurvivalDessication_LowSaturationDeficitLimit_TB, "10");
+            Row(MaleAdultsSurvivalDessication_GB, label172, MaleAdultsSurvivalDessication_HighSaturationDeficitLimit_TB, "30");
+            Row(MaleAdultsSurvivalDessication_GB, label173, MaleAdultsSurvivalDessication_LowSaturationDeficitSurvival_TB, "0.95");
+            Row(MaleAdultsSurvivalDessication_GB, label174, MaleAdultsSurvivalDessication_HighSaturationDeficitSurvival_TB, "0.8");
+            Group(MaleAdultsTP, groupBox4, "Nominal survival");
+            Group(MaleAdultsTP, MaleAdultsSurvivalTemperature_GB);
+            Group(MaleAdultsTP, MaleAdultsSurvivalDessication_GB);
+            Fill(EcologyTP, EcologyTC);
+            Pages(GeneDriveParameters_TC, EngineeredUnderdominance_TP, MeoticDrive_TP, Medea_TP, KillerRescue_TP);
+            Note(EUScenario_GB, label322, "Scenario:");
+            Radios(EUScenario_GB, "EU_TYPE", "1 2 3 4", EU_ScenarioI_RB, EU_ScenarioII_RB, EU_ScenarioIII_RB, EU_ScenarioIV_RB);
+            Row(EU_Fitness_cost_GB, label175, EU_Fitness_cost_Linkagegroupone_TB, "0.1", "FITNESS_COST_CONSTRUCT_ALPHA");
+            Row(EU_Fitness_cost_GB, label176, EU_Fitness_cost_Linkagegrouptwo_TB, "0.1", "FITNESS_COST_CONSTRUCT_BETA");
+            Row(EU_Fitness_cost_GB, label177, EU_Fitness_cost_Linkagegroupthree_TB, "0.1", "FITNESS_COST_CONSTRUCT_GAMMA");
+            Row(EU_Fitness_cost_GB, label178, EU_Fitness_cost_Linkagegroupfour_TB, "0.1", "FITNESS_COST_CONSTRUCT_DELTA");
+            Row(EU_Fitness_cost_GB, label179, EU_Fitness_cost_Dominance_TB, "0.5", "FITNESS_COST_DOMINANCE");
+            Group(EngineeredUnderdominance_TP, EUScenario_GB);
+            Group(EngineeredUnderdominance_TP, EU_Fitness_cost_GB);
+            Radios(MD_Scenario_GB, "MD_TYPE", "1 2 3", MD_ScenarioI_RB, MD_ScenarioII_RB, MD_ScenarioIII_RB);
+            Row(MD_Fitness_costs_GB, label180, MD_Fitness_cost_Drive_gene_TB, "0.1", "FITNESS_COST_DRIVE_GENE");
+            Row(MD_Fitness_costs_GB, label181, MD_Fitness_cost_Insensitive_transgenic_allele_TB, "0.1", "FITNESS_COST_INSENSITIVE_TRANSGENE");
+            Row(MD_Fitness_costs_GB, label182, MD_Fitness_cost_Insensitive_natural_TB, "0.1", "FITNESS_COST_INSENSITIVE_NATURAL");
+            Row(MD_Fitness_costs_GB, label183, MD_Fitness_cost_Dominance_TB, "0.5", "MD_FITNESS_COST_DOMINANCE");
+            Row(MD_Drive_Strength_GB, label184, MD_Drive_Strength_SN_TB, "0.9");
+            Row(MD_Drive_Strength_GB, label185, MD_Drive_Strength_IT_TB, "0.9");
+            Row(MD_Drive_Strength_GB, label186, MD_Drive_Strength_IN_TB, "0.9");
+            Row(MD_Drive_Strength_GB, label188, MD_Drive_Strength_MN_TB, "0.9");
+            Group(MeoticDrive_TP, MD_Scenario_GB);
+            Group(MeoticDrive_TP, MD_Fitness_costs_GB);
+            Group(MeoticDrive_TP, MD_Drive_Strength_GB);
+            Row(groupBox6, label272, Number_of_Medea_TB, "1", "NUMBER_OF_MEDEA_ELEMENTS");
+            Item(groupBox6, Crossrescue_Medea_CB, "MEDEA_CROSS_RESCUE");
+            Row(groupBox6, label273, Maternal_Lethality_TB, "1", "MEDEA_MATERNAL_LETHALITY");
+            Row(groupBox6, label274, Maternal_fecundity_loss_TB, "0.1");
+            Row(groupBox6, label187, Maternal_fecundity_loss_dominance_TB, "0.5");
+            Row(groupBox7, label276, Medea_Fitness_cost_TB, "0.1", "MEDEA_FITNESS_COST");
+            Row(groupBox7, label275, Medea_Fitness_cost_dominance_TB, "0.5", "MEDEA_FITNESS_COST_DOMINANCE");
+            Group(Medea_TP, groupBox6, "Medea elements");
+            Group(Medea_TP, groupBox7, "Medea fitness cost");
+            Row(groupBox8, label205, Number_of_Killing_Loci_TB, "1", "NUMBER_OF_FEMALE_KILLING_LOCI");
+            Row(groupBox8, label283, KillingEfficiency_TB, "0.9", "FEMALE_KILLING_EFFICIENCY");
+            Note(groupBox8, label293, "Killing of embryos of both sexes:");
+            Item(groupBox8, FKR_EmbryoKilling_CB, "FKR_IS_EMBRYO_KILLING");
+            Item(groupBox8, IsRescue_CB, "IS_RESCUE");
+            Row(groupBox9, label280, KillingFitnessCost_TB, "0.1", "KILLING_ALLELE_HOMOZYGOUS_FITNESS_COST");
+            Row(groupBox9, label279, KillingFitnessCostDominance_TB, "0.5", "KILLING_ALLELE_FITNESS_COST_DOMINANCE");
+            Row(groupBox9, label282, RescueFitnessCost_TB, "0.1", "RESCUE_ALLELE_HOMOZYGOUS_FITNESS_COST");
+            Row(groupBox9, label281, RescueFitnessCostDominance_TB, "0.5", "RESCUE_ALLELE_FITNESS_COST_DOMINANCE");
+            Group(KillerRescue_TP, groupBox8, "Killing");
+            Group(KillerRescue_TP, groupBox9, "Fitness costs");
+            Fill(GeneDriveParameters_TP, GeneDriveParameters_TC);
+            Pages(tabControl4, Ovitraps_TP, Insecticide_TP);
+            Row(groupBox10, label302, OvitrapsNumberPerHouse_TB, "1");
+            Row(groupBox10, label300, OvitrapsFemaleKillingEfficiency_TB, "0.9");
+            Row(groupBox11, label294, OvitrapsReleaseDate_TB, "0");
+            Note(groupBox12, label301, "Houses that get ovitraps:");
+            Radios(groupBox12, "OVITRAPS_PATTERN", "0 1 2", OvitrapsPatternEverywhere_RB, OvitrapsPatternRandom_RB, OvitrapsPatternDefine_RB);
+            Row(groupBox12, label295, OvitrapsPatternRandomProba_TB, "0.5");
+            Row(groupBox12, label296, OvitrapsPatternDefine_RowLo_TB, "0");
+            Row(groupBox12, label297, OvitrapsPatternDefine_RowHi_TB, "9");
+            Row(groupBox12, label298, OvitrapsPatternDefine_ColLo_TB, "0");
+            Row(groupBox12, label299, OvitrapsPatternDefine_ColHi_TB, "9");
+            Row(groupBox13, label307, OvitrapSurface_TB, "100");
+            Row(groupBox13, label308, OvitrapHeight_TB, "10");
+            Item(groupBox13, button1);
+            Group(Ovitraps_TP, groupBox10, "Ovitraps");
+            Group(Ovitraps_TP, groupBox11, "Release");
+            Group(Ovitraps_TP, groupBox12, "Pattern");
+            Group(Ovitraps_TP, groupBox13, "Trap size");
+            Note(groupBox15, label314, "Treatment:");
+            Radios(groupBox15, "INSECTICIDE", "0 1 2", Insecticide_None_RB, Insecticide_Larvicide_RB, Insecticide_Adulticide_RB);
+            Note(groupBox16, label315, "Houses treated:");
+            Radios(groupBox16, "INSECTICIDE_PATTERN", "0 1", Insecticide_Pattern_Everywhere_RB, Insecticide_Pattern_CentralSquare_RB);
+            Row(groupBox16, label324, Insecticide_CentralSquare_Size_TB, "5");
+            Note(groupBox17, label316, "Days of treatment:");
+            Row(groupBox17, label206, Insecticide_Start_TB, "0");
+            Row(groupBox17, label326, Insecticide_End_TB, "365");
+            Row(groupBox17, label325, Insecticide_Every_TB, "30");
+            Note(groupBox18, label317, "Mortality that it causes:");
+            Row(groupBox18, label262, Insecticide_Efficiency_TB, "0.9");
+            Row(groupBox18, label269, Insecticide_Efficiency_Decrease_TB, "0.01");
+            Row(groupBox18, label270, Insecticide_Residual_Length_TB, "7");
+            Row(groupBox18, label323, Insecticide_Compliance_TB, "1");
+            Group(Insecticide_TP, groupBox15, "Insecticide");
+            Group(Insecticide_TP, groupBox16, "Pattern");
+            Group(Insecticide_TP, groupBox17, "Timing");
+            Group(Insecticide_TP, groupBox18, "Strength");
+            Fill(Traditional_TP, tabControl4);
+            Note(groupBox14, label313, "Infection of the released mosquitoes:");
+            Row(groupBox14, label310, Wolbachia_Level_CI_TB, "0");
+            Row(groupBox14, label311, Wolbachia_Maternal_Transmission_TB, "0");
+            Row(groupBox14, label312, Wolbachia_Fecundity_Loss_TB, "0");
+            Row(Wolbachia_TP, label309, Wolbachia_Number_TB, "0");
+            Group(Wolbachia_TP, groupBox14, "Wolbachia");
+            Pages(tabControl3, tabPage1, tabPage2);
+            tabPage1.Text = "Dispersal";
+            tabPage2.Text = "Empty houses";
+            Note(DispersalMode_GB, label318, "At the border of the grid:");
+            Radios(DispersalMode_GB, "BORDER", "0 1 2 3", Sticky_Border_RB, BounceRB, ToreRB, Random_Border_RB);
+            Row(SRDispersal_GB, label161, FemaleAdults_Nulliparous_Daily_Dispersal_TB, "0.1");
+            Row(SRDispersal_GB, label160, FemaleAdults_Parous_Dispersal_TB, "0.1");
+            Row(SRDispersal_GB, label162, MaleAdults_Daily_Dispersal_TB, "0.1");
+            Row(SRDispersal_GB, label255, DirectionBias_TB, "0");
+            Row(LRDispersal_GB, label256, FemaleAdults_Nulliparous_Daily_LRDispersal_TB, "0.1");
+            Row(LRDispersal_GB, label261, FemaleAdults_Parous_Daily_LRDispersal_TB, "0.1");
+            Row(LRDispersal_GB, label257, MaleAdults_Daily_LRDispersal_TB, "0.1");
+            Row(LRDispersal_GB, label260, MaximalDistance_TB, "5");
+            Row(ContainerMovement_GB, label258, Container_Movement_TB, "0.01");
+            Row(ContainerMovement_GB, label259, Container_Emptying_TB, "0.01");
+            Group(tabPage1, DispersalMode_GB);
+            Group(tabPage1, SRDispersal_GB);
+            Group(tabPage1, LRDispersal_GB);
+            Group(tabPage1, ContainerMovement_GB);
+            Row(tabPage2, label284, Dispersal_Empty_Nulliparous_TB, "0.1");
+            Row(tabPage2, label285, Dispersal_Empty_Parous_TB, "0.1");
+            Row(tabPage2, label286, Dispersal_Empty_Male_TB, "0.1");
+            Fill(Movement_TP, tabControl3);
+            Row(WeatherFiles_TP, SetYearOneWeatherFile_BT, YearOneWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearTwoWeatherFile_BT, YearTwoWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearThreeWeatherFile_BT, YearThreeWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearFourWeatherFile_BT, YearFourWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearFiveWeatherFile_BT, YearFiveWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearSixWeatherFile_BT, YearSixWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearSevenWeatherFile_BT, YearSevenWeatherFile_TB, "");
+            Row(WeatherFiles_TP, SetYearEightWeatherFile_BT, YearEightWeatherFile_TB, "");
+            Pages(HouseAdd_TC, AddContainer_TP, AddFemaleAdultCohort_TP, AddMaleAdultCohort_TP);
+            Pages(AddImmatures_TC, AddEggs_TP, AddLarvae_TP, AddPupae_TP);
+            Row(AddEggs_TP, label207, Eggs_nUD, null);
+            Row(AddEggs_TP, label208, Eggs_Number_TB, "100");
+            Row(AddEggs_TP, label209, Eggs_Level_Laid_TB, "1");
+            Row(AddEggs_TP, label210, Eggs_PhysDev_TB, "0");
+            Row(AddEggs_TP, label211, Eggs_Age_TB, "0");
+            Row(AddEggs_TP, label212, Eggs_ReleaseDate_TB, "0");
+            Row(AddEggs_TP, label213, Eggs_Genotype_TB, "0");
+            Row(AddEggs_TP, label303, Eggs_Wolbachia_TB, "0");
+            Item(AddEggs_TP, Eggs_Mature_CB);
+            Item(AddEggs_TP, AddNewEggsCohort_BT);
+            Item(AddEggs_TP, Eggs_SaveChanges_BT);
+            Item(AddEggs_TP, Eggs_Remove_BT);
+            Row(AddLarvae_TP, label214, Larvae_nUD, null);
+            Row(AddLarvae_TP, label217, Larvae_Number_TB, "100");
+            Row(AddLarvae_TP, label216, Larvae_InitialLarvalWeight_TB, "0.01");
+            Row(AddLarvae_TP, label215, Larvae_PhysDev_TB, "0");
+            Row(AddLarvae_TP, label220, Larvae_Age_TB, "0");
+            Row(AddLarvae_TP, label219, Larvae_ReleaseDate_TB, "0");
+            Row(AddLarvae_TP, label218, Larvae_Genotype_TB, "0");
+            Row(AddLarvae_TP, label304, Larvae_Wolbachia_TB, "0");
+            Item(AddLarvae_TP, Larvae_Mature_CB);
+            Item(AddLarvae_TP, AddNewLarvaeCohort_BT);
+            Item(AddLarvae_TP, Larvae_SaveChanges_BT);
+            Item(AddLarvae_TP, Larvae_Remove_BT);
+            Row(AddPupae_TP, label223, Pupae_nUD, null);
+            Row(AddPupae_TP, label222, Pupae_Number_TB, "100");
+            Row(AddPupae_TP, label221, Pupae_InitialPupalWeight_TB, "0.01");
+            Row(AddPupae_TP, label227, Pupae_PhysDev_TB, "0");
+            Row(AddPupae_TP, label226, Pupae_Age_TB, "0");
+            Row(AddPupae_TP, label225, Pupae_ReleaseDate_TB, "0");
+            Row(AddPupae_TP, label224, Pupae_Genotype_TB, "0");
+            Row(AddPupae_TP, label305, Pupae_Wolbachia_TB, "0");
+            Item(AddPupae_TP, Pupae_Mature_CB);
+            Item(AddPupae_TP, AddNewPupaeCohort_BT);
+            Item(AddPupae_TP, Pupae_SaveChanges_BT);
+            Item(AddPupae_TP, Pupae_Remove_BT);
+            Row(AddContainer_TP, label204, AddContainer_toHouse_TB, "0");
+            Item(AddContainer_TP, AddContainer_BT);
+            Row(AddContainer_TP, label271, AddContainer_House_nUD, null);
+            Row(AddContainer_TP, label246, House_NumberContainers_TB, "0");
+            Row(AddContainer_TP, label277, AddContainer_Container_nUD, null);
+            Item(AddContainer_TP, Container_Covered_CB);
+            Row(AddContainer_TP, label192, Container_Height_TB, "30");
+            Row(AddContainer_TP, label193, Container_Surfacearea_TB, "300");
+            Row(AddContainer_TP, label195, Container_Monthly_turnover_TB, "0");
+            Row(AddContainer_TP, label196, Container_Sunexposure_TB, "0.5");
+            Row(AddContainer_TP, label197, Container_Daily_FoodLoss_TB, "0.05");
+            Row(AddContainer_TP, label198, Container_Daily_FoodGain_TB, "0.5");
+            Row(AddContainer_TP, label199, Container_CoverReduction_TB, "0");
+            Row(AddContainer_TP, label200, Container_Fillingmethod_TB, "0");
+            Row(AddContainer_TP, label201, Container_Drawdown_TB, "0.1");
+            Row(AddContainer_TP, label202, Container_WatershedRatio_TB, "1");
+            Row(AddContainer_TP, label194, Container_InitialLarvalFood_TB, "1");
+            Row(AddContainer_TP, label203, Container_InitialWaterLevel_TB, "10");
+            Item(AddContainer_TP, Container_SaveChanges_TB);
+            Item(AddContainer_TP, Container_Remove_BT);
+            Row(AddContainer_TP, label247, Container_NumberEggCohorts_TB, "0");
+            Row(AddContainer_TP, label249, Container_NumberLarvalCohorts_TB, "0");
+            Row(AddContainer_TP, label250, Container_NumberPupalCohorts_TB, "0");
+            AddImmatures_TC.Size = new Size(384, 420);
+            Put(AddContainer_TP, AddImmatures_TC, 420);
+            Row(AddFemaleAdultCohort_TP, label230, AddFemaleAdultCohort_toHouse_TB, "0");
+            Item(AddFemaleAdultCohort_TP, AddNewFemaleAdultCohort_BT);
+            Row(AddFemaleAdultCohort_TP, label228, AddFemaleAdultCohort_House_nUD, null);
+            Row(AddFemaleAdultCohort_TP, label251, House_NumberFemaleAdultCohorts_TB, "0");
+            Row(AddFemaleAdultCohort_TP, label229, FemaleAdultCohort_nUD, null);
+            Row(AddFemaleAdultCohort_TP, label236, FemaleAdult_Number_TB, "100");
+            Row(AddFemaleAdultCohort_TP, label235, FemaleAdult_AverageWeight_TB, "0.01");
+            Row(AddFemaleAdultCohort_TP, label234, FemaleAdult_PhysDev_TB, "0");
+            Row(AddFemaleAdultCohort_TP, label233, FemaleAdult_Age_TB, "0");
+            Row(AddFemaleAdultCohort_TP, label232, FemaleAdult_ReleaseDate_TB, "0");
+            Row(AddFemaleAdultCohort_TP, label231, FemaleAdult_Genotype_TB, "0");
+            Row(AddFemaleAdultCohort_TP, label306, FemaleAdult_Wolbachia_TB, "0");
+            Item(AddFemaleAdultCohort_TP, FemaleAdult_Mature_CB);
+            Item(AddFemaleAdultCohort_TP, FemaleAdult_Nulliparous_CB);
+            Item(AddFemaleAdultCohort_TP, FemaleAdultCohort_SaveChanges_BT);
+            Item(AddFemaleAdultCohort_TP, FemaleAdultCohort_Remove_BT);
+            Row(AddMaleAdultCohort_TP, label237, AddNewMaleAdultCohort_toHouse_TB, "0");
+            Item(AddMaleAdultCohort_TP, AddNewMaleAdultCohort_BT);
+            Row(AddMaleAdultCohort_TP, label239, MaleAdult_House_nUD, null);
+            Row(AddMaleAdultCohort_TP, label252, House_NumberMaleAdultCohorts_TB, "0");
+            Row(AddMaleAdultCohort_TP, label238, MaleAdult_nUD, null);
+            Row(AddMaleAdultCohort_TP, label245, MaleAdultCohort_Number_TB, "100");
+            Row(AddMaleAdultCohort_TP, label244, MaleAdultCohort_AdultWeight_TB, "0.01");
+            Row(AddMaleAdultCohort_TP, label243, MaleAdultCohort_PhysDev_TB, "0");
+            Row(AddMaleAdultCohort_TP, label242, MaleAdultCohort_Age_TB, "0");
+            Row(AddMaleAdultCohort_TP, label241, MaleAdultCohort_ReleaseDate_TB, "0");
+            Row(AddMaleAdultCohort_TP, label240, MaleAdultCohort_Genotype_TB, "0");
+            Row(AddMaleAdultCohort_TP, label278, MaleAdult_Wolbachia_TB, "0");
+            Item(AddMaleAdultCohort_TP, MaleAdult_Mature_CB);
+            Item(AddMaleAdultCohort_TP, MaleAdult_SaveChanges_BT);
+            Item(AddMaleAdultCohort_TP, MaleAdultCohort_Remove_TB);
+            Fill(HouseSetup_TP, HouseAdd_TC);
+            Item(Detailed_Log_GB, Detailed_Log_CB);
+            Row(Detailed_Log_GB, label189, Detailed_Log_Start_TB, "0");
+            Row(Detailed_Log_GB, label190, Detailed_Log_End_TB, "365");
+            Item(Detailed_Log_GB, Log_per_House_CB);
+            Item(EPSOutput_GB, EPSOutput_CB);
+            Row(EPSOutput_GB, label191, EPSOutput_Freq_TB, "30");
+            Item(EPSOutput_GB, EPSDensityOutput_CB);
+            Row(EPSOutput_GB, label267, EPSDensityOutput_Freq_TB, "30");
+            Item(OutputDir_GB, DefaultDestination_CB);
+            Item(OutputDir_GB, Dated_Output_CB);
+            Item(OutputDir_GB, HTML_Output_CB);
+            Item(OutputDir_GB, DONTPOPUP_CB);
+            Item(OutputDir_GB, CT_Output_CB);
+            Item(OutputDir_GB, Output_Epidemio_TB);
+            Item(MoviesGB, Movie_CB);
+            Note(MoviesGB, label319, "Movie format:");
+            Radios(MoviesGB, "MOVIE_FORMAT", "0 1", GIFMovie_RB, MNGMovie_RB);
+            Group(Output_options_TP, Detailed_Log_GB);
+            Group(Output_options_TP, EPSOutput_GB);
+            Group(Output_options_TP, OutputDir_GB);
+            Group(Output_options_TP, MoviesGB);
+            comboBox_SimulationMode.Items.AddRange(new object[] { "CIMSIM", "IR" });
+            comboBox_FCStage.Items.AddRange(new object[] { "Eggs", "Larvae", "Pupae", "Adults" });
+            comboBox_ReproductionMode.Items.AddRange(new object[] { "Single mating", "Multiple mating" });
+            comboBox_FoodInput.Items.AddRange(new object[] { "Daily", "Every third day" });
+            foreach (ComboBox list in new[] { comboBox_SimulationMode, comboBox_FCStage, comboBox_ReproductionMode, comboBox_FoodInput })
+            {
+                list.DropDownStyle = ComboBoxStyle.DropDownList;
+                list.SelectedIndex = 0;
+            }
+            foreach (NumericUpDown number in new[] { AddContainer_Container_nUD, Eggs_nUD, Larvae_nUD, Pupae_nUD, FemaleAdultCohort_nUD, MaleAdult_nUD })
+                number.Minimum = 1;
+            toolTip1.SetToolTip(DirectionBias_TB, "Share of the moves that keep the direction of the last one");
+            tabControl1.Location = new Point(4, 4);
+            tabControl1.Size = new Size(1152, 690);
+            StartBT.Text = "Start";
+            StartBT.Location = new Point(1042, 700);
+            StartBT.Size = new Size(110, 28);
+            Controls.Add(tabControl1);
+            Controls.Add(StartBT);
+            ClientSize = new Size(1160, 736);
+            Name = "Form1";
+            Text = "Skeeter Buster";
+
+            SetYearOneWeatherFile_BT.Click += SetYearOneWeatherFile_BT_Click;
+            SetYearTwoWeatherFile_BT.Click += SetYearTwoWeatherFile_BT_Click;
+            SetYearThreeWeatherFile_BT.Click += SetYearThreeWeatherFile_BT_Click;
+            SetYearFourWeatherFile_BT.Click += SetYearFourWeatherFile_BT_Click;
+            SetYearFiveWeatherFile_BT.Click += SetYearFiveWeatherFile_BT_Click;
+            SetYearSixWeatherFile_BT.Click += SetYearSixWeatherFile_BT_Click;
+            SetYearSevenWeatherFile_BT.Click += SetYearSevenWeatherFile_BT_Click;
+            SetYearEightWeatherFile_BT.Click += SetYearEightWeatherFile_BT_Click;
+            ConfFile_SaveFile_BT.Click += ConfFile_SaveFile_BT_Click;
+            AddContainer_BT.Click += AddContainer_BT_Click;
+            AddNewEggsCohort_BT.Click += AddNewEggsCohort_BT_Click;
+            AddContainer_House_nUD.ValueChanged += AddContainer_Container_nUD_ValueChanged;
+            AddContainer_Container_nUD.ValueChanged += AddContainer_Container_nUD_ValueChanged;
+            Eggs_nUD.ValueChanged += Eggs_nUD_ValueChanged;
+            FemaleAgeDependenceLinear_RB.CheckedChanged += FemaleAgeDependenceLinear_RB_CheckedChanged;
+            FemaleAgeDependenceLinearFromAge_RB.CheckedChanged += FemaleAgeDependenceLinearFromAge_RB_CheckedChanged;
+            MaleAgeDependenceLinear_RB.CheckedChanged += MaleAgeDependenceLinear_RB_CheckedChanged;
+            MaleAgeDependenceLinearFromAge_RB.CheckedChanged += MaleAgeDependenceLinearFromAge_RB_CheckedChanged;
+            Rows_TB.TextChanged += Rows_TB_TextChanged;
+            Columns_TB.TextChanged += Columns_TB_TextChanged;
+            IsRescue_CB.CheckedChanged += IsRescue_CB_CheckedChanged;
+            OvitrapsPatternRandom_RB.CheckedChanged += OvitrapsPatternRandom_RB_CheckedChanged;
+            OvitrapsPatternDefine_RB.CheckedChanged += OvitrapsPatternDefine_RB_CheckedChanged;
+            label318.Click += label318_Click;
+
+            // The boxes that the handlers enable start as the options checked at start leave them.
+            FemaleAgeDependenceLinear_RB_CheckedChanged(this, EventArgs.Empty);
+            MaleAgeDependenceLinear_RB_CheckedChanged(this, EventArgs.Empty);
+            IsRescue_CB_CheckedChanged(this, EventArgs.Empty);
+            OvitrapsPatternRandom_RB_CheckedChanged(this, EventArgs.Empty);
+            OvitrapsPatternDefine_RB_CheckedChanged(this, EventArgs.Empty);
+            ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Where the next control of each container goes.
+        /// </summary>
+        private readonly Dictionary<Control, Point> nextPlace = new Dictionary<Control, Point>();
+
+        /// <summary>
+        /// Places a control below the last one of its container; a full page starts a new column,
+        /// and a group box grows to hold what it gets.
+        /// </summary>
+        private void Put(Control parent, Control child, int height = 24)
+        {
+            int top = parent is GroupBox ? 18 : 6;
+            if (!nextPlace.TryGetValue(parent, out Point at))
+                at = new Point(6, top);
+            if (parent is TabPage && at.Y > top && at.Y + height > 560)
+                at = new Point(at.X + 380, top);
+            child.Location = at;
+            parent.Controls.Add(child);
+            nextPlace[parent] = new Point(at.X, at.Y + height + 4);
+            if (parent is GroupBox)
+                parent.Size = new Size(Math.Max(parent.Width, child.Right + 8), child.Bottom + 8);
+        }
+
+        /// <summary>
+        /// A caption and, beside it, its input with its starting value and its configuration key.
+        /// </summary>
+        private void Row(Control parent, Control caption, Control input, string value, string key = null)
+        {
+            caption.Text = Words(caption is Label ? input.Name : caption.Name);
+            caption.Size = new Size(250, 22);
+            input.Size = new Size(caption is Label ? 90 : 600, 20);
+            toolTip1.SetToolTip(caption, caption.Text);
+            Put(parent, caption);
+            input.Location = new Point(caption.Right + 4, caption.Top);
+            parent.Controls.Add(input);
+            if (parent is GroupBox)
+                parent.Width = Math.Max(parent.Width, input.Right + 8);
+            if (value != null)
+                input.Text = value;
+            input.Tag = key ?? Key(input.Name);
+        }
+
+        /// <summary>
+        /// A check box, radio button or button on a row of its own; a check box gets its key.
+        /// </summary>
+        private void Item(Control parent, Control item, string key = null)
+        {
+            item.Text = Words(item.Name);
+            item.Size = new Size(item is Button ? 200 : 300, 22);
+            Put(parent, item);
+            if (item is CheckBox)
+                item.Tag = key ?? Key(item.Name);
+        }
+
+        /// <summary>
+        /// A radio group saved as one value: the group holds the key, each button its value.
+        /// </summary>
+        private void Radios(GroupBox group, string key, string values, params RadioButton[] radios)
+        {
+            group.Tag = key;
+            for (int i = 0; i < radios.Length; i++)
+            {
+                Item(group, radios[i]);
+                radios[i].Tag = values.Split(' ')[i];
+            }
+            radios[0].Checked = true;
+        }
+
+        private void Group(Control parent, GroupBox group, string text = null)
+        {
+            group.Text = text ?? Words(group.Name);
+            Put(parent, group, group.Height);
+        }
+
+        private void Note(Control parent, Label note, string text)
+        {
+            note.Text = text;
+            note.Size = new Size(300, 20);
+            Put(parent, note);
+        }
+
+        private void Pages(TabControl tabs, params TabPage[] pages)
+        {
+            foreach (TabPage page in pages)
+            {
+                page.Text = Words(page.Name);
+                page.AutoScroll = true;
+            }
+            tabs.TabPages.AddRange(pages);
+        }
+
+        private void Fill(Control parent, TabControl tabs)
+        {
+            tabs.Dock = DockStyle.Fill;
+            parent.Controls.Add(tabs);
+        }
+
+        /// <summary>
+        /// What a control holds, from its name: EggSurvivalLowTemperature_TB gives "Egg Survival Low Temperature".
+        /// </summary>
+        private static string Words(string name)
+        {
+            return Regex.Replace(Regex.Replace(name, "^comboBox_|_?(TB|Tb|TP|TC|GB|RB|CB|BT|nUD)$", ""), "(?<=[a-z0-9])(?=[A-Z])|_+", " ");
+        }
+
+        /// <summary>
+        /// The configuration key of an input that the engine doesn't read: EGG_SURVIVAL_LOW_TEMPERATURE.
+        /// </summary>
+        private static string Key(string name)
+        {
+            return Words(name).ToUpperInvariant().Replace(' ', '_');
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Skeeter_Buster
@@ -237,6 +240,115 @@ namespace Skeeter_Buster
         private void label318_Click(object sender, EventArgs e)
         {
 
+        }
+
+        /// <summary>
+        /// Writes every input of the form as a KEY = value line, the key riding on the control's
+        /// Tag: text boxes as typed, check boxes as 1 or 0, a radio group as the value of its
+        /// checked button, a combo box as its item's index.
+        /// </summary>
+        private void SaveConfigFile()
+        {
+            var config = new ConfigFile();
+            WriteInputs(config, this);
+            config.save(OutputSaveFileDialog.FileName);
+        }
+
+        private static void WriteInputs(ConfigFile config, Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control.Tag is string key && !(control is RadioButton))
+                    config.add(key, control is CheckBox check ? (check.Checked ? "1" : "0")
+                        : control is ComboBox list ? list.SelectedIndex.ToString(CultureInfo.InvariantCulture)
+                        : control is NumericUpDown number ? number.Value.ToString(CultureInfo.InvariantCulture)
+                        : control is GroupBox ? control.Controls.OfType<RadioButton>().Where(radio => radio.Checked).Select(radio => (string)radio.Tag).FirstOrDefault()
+                        : control.Text);
+                WriteInputs(config, control);
+            }
+        }
+
+        /// <summary>
+        /// For each house number, its containers: each the values of the Container_* boxes and its
+        /// egg cohorts, each the values of the Eggs_* boxes, kept as typed.
+        /// </summary>
+        private readonly Dictionary<int, List<(List<string> Values, List<List<string>> EggCohorts)>> houses = new Dictionary<int, List<(List<string> Values, List<List<string>> EggCohorts)>>();
+
+        private Control[] ContainerBoxes => new Control[] { Container_Covered_CB, Container_Height_TB, Container_Surfacearea_TB, Container_Monthly_turnover_TB, Container_Sunexposure_TB, Container_Daily_FoodLoss_TB, Container_Daily_FoodGain_TB, Container_CoverReduction_TB, Container_Fillingmethod_TB, Container_Drawdown_TB, Container_WatershedRatio_TB, Container_InitialLarvalFood_TB, Container_InitialWaterLevel_TB };
+
+        private Control[] EggBoxes => new Control[] { Eggs_Number_TB, Eggs_Level_Laid_TB, Eggs_PhysDev_TB, Eggs_Age_TB, Eggs_ReleaseDate_TB, Eggs_Genotype_TB, Eggs_Wolbachia_TB, Eggs_Mature_CB };
+
+        private static List<string> ValuesOf(Control[] boxes)
+        {
+            return boxes.Select(box => box is CheckBox check ? check.Checked.ToString() : box.Text).ToList();
+        }
+
+        private static void Show(Control[] boxes, List<string> values)
+        {
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                if (boxes[i] is CheckBox check)
+                    check.Checked = bool.Parse(values[i]);
+                else
+                    boxes[i].Text = values[i];
+            }
+        }
+
+        /// <summary>
+        /// The containers of the house shown, or none.
+        /// </summary>
+        private List<(List<string> Values, List<List<string>> EggCohorts)> ShownContainers()
+        {
+            houses.TryGetValue((int)AddContainer_House_nUD.Value, out var containers);
+            return containers ?? new List<(List<string> Values, List<List<string>> EggCohorts)>();
+        }
+
+        private void AddContainer_BT_Click(object sender, EventArgs e)
+        {
+            if (!int.TryParse(AddContainer_toHouse_TB.Text, out int house))
+                return;
+            if (!houses.ContainsKey(house))
+                houses[house] = new List<(List<string> Values, List<List<string>> EggCohorts)>();
+            houses[house].Add((ValuesOf(ContainerBoxes), new List<List<string>>()));
+            Refresh_House_Container();
+        }
+
+        private void AddNewEggsCohort_BT_Click(object sender, EventArgs e)
+        {
+            var containers = ShownContainers();
+            if (containers.Count == 0)
+                return;
+            containers[(int)AddContainer_Container_nUD.Value - 1].EggCohorts.Add(ValuesOf(EggBoxes));
+            Refresh_Container_EggCohorts();
+        }
+
+        /// <summary>
+        /// Shows container AddContainer_Container_nUD of house AddContainer_House_nUD, keeping both
+        /// numbers within what exists, then that container's egg cohorts; a house with nothing in
+        /// it shows a count of 0 and leaves the boxes as they are.
+        /// </summary>
+        private void Refresh_House_Container()
+        {
+            AddContainer_House_nUD.Maximum = houses.Keys.DefaultIfEmpty(0).Max();
+            var containers = ShownContainers();
+            House_NumberContainers_TB.Text = containers.Count.ToString();
+            AddContainer_Container_nUD.Maximum = Math.Max(containers.Count, 1);
+            if (containers.Count > 0)
+                Show(ContainerBoxes, containers[(int)AddContainer_Container_nUD.Value - 1].Values);
+            Refresh_Container_EggCohorts();
+        }
+
+        /// <summary>
+        /// Shows egg cohort Eggs_nUD of the container shown; a container without any shows 0.
+        /// </summary>
+        private void Refresh_Container_EggCohorts()
+        {
+            var containers = ShownContainers();
+            var cohorts = containers.Count > 0 ? containers[(int)AddContainer_Container_nUD.Value - 1].EggCohorts : new List<List<string>>();
+            Container_NumberEggCohorts_TB.Text = cohorts.Count.ToString();
+            Eggs_nUD.Maximum = Math.Max(cohorts.Count, 1);
+            if (cohorts.Count > 0)
+                Show(EggBoxes, cohorts[(int)Eggs_nUD.Value - 1]);
         }
     }
 }
