@@ -313,12 +313,18 @@ namespace Skeeter_Buster
             Refresh_House_Container();
         }
 
-        private void AddNewEggsCohort_BT_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The egg cohorts of the container shown, or none when the house shown has no container.
+        /// </summary>
+        private List<List<string>> ShownEggCohorts()
         {
             var containers = ShownContainers();
-            if (containers.Count == 0)
-                return;
-            containers[(int)AddContainer_Container_nUD.Value - 1].EggCohorts.Add(ValuesOf(EggBoxes));
+            return containers.Count > 0 ? containers[(int)AddContainer_Container_nUD.Value - 1].EggCohorts : null;
+        }
+
+        private void AddNewEggsCohort_BT_Click(object sender, EventArgs e)
+        {
+            ShownEggCohorts()?.Add(ValuesOf(EggBoxes));
             Refresh_Container_EggCohorts();
         }
 
@@ -343,8 +349,7 @@ namespace Skeeter_Buster
         /// </summary>
         private void Refresh_Container_EggCohorts()
         {
-            var containers = ShownContainers();
-            var cohorts = containers.Count > 0 ? containers[(int)AddContainer_Container_nUD.Value - 1].EggCohorts : new List<List<string>>();
+            var cohorts = ShownEggCohorts() ?? new List<List<string>>();
             Container_NumberEggCohorts_TB.Text = cohorts.Count.ToString();
             Eggs_nUD.Maximum = Math.Max(cohorts.Count, 1);
             if (cohorts.Count > 0)
