@@ -1471,10 +1471,11 @@ namespace Skeeter_Buster
         private void Radios(GroupBox group, string key, string values, params RadioButton[] radios)
         {
             group.Tag = key;
+            string[] each = values.Split(' ');
             for (int i = 0; i < radios.Length; i++)
             {
                 Item(group, radios[i]);
-                radios[i].Tag = values.Split(' ')[i];
+                radios[i].Tag = each[i];
             }
             radios[0].Checked = true;
         }
