@@ -39,7 +39,7 @@ public unsafe class EngineTests
     private static double Day(Eggs_Cohort* cohort, double mean = 15, double maximum = 35, double minimum = 15,
         double water = 2, double sun = 0, double deficit = 0, double dryMaximum = 25, double dryMinimum = 15)
     {
-        return Module.cdm(cohort, dryMaximum, dryMinimum, mean, maximum, minimum, water, sun, deficit, mean);
+        return Module.Eggs_Daily_Calculation(cohort, dryMaximum, dryMinimum, mean, maximum, minimum, water, sun, deficit, mean);
     }
 
     [Fact]
@@ -241,13 +241,13 @@ public unsafe class EngineTests
         Module.SKEETER_BUSTER_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T = 0;
         Module.SIMULATION_MODE1 = true;
         var female = new Larvae_Cohort { num = 5 };
-        Module.cjw(&female, 3);
+        Module.PupationWeight_Calculation(&female, 3);
         Assert.Equal(0.9, female.Wpupper, 12);
         Assert.Equal((0.08 - 0.9 * 1.6) / -0.8, female.pu50, 12);
         Module.SKEETER_BUSTER_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION = 0.2;
         Module.SKEETER_BUSTER_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL = 1;
         var male = new Larvae_Cohort { num = 5, sex = true, Wsum = 1 };
-        Module.cjw(&male, 3);
+        Module.PupationWeight_Calculation(&male, 3);
         Assert.Equal(0.2, male.Wpupper, 12);
 
         Module.SIMULATION_MODE1 = false;
@@ -257,16 +257,16 @@ public unsafe class EngineTests
         Module.CIMSIM_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T = 0.1;
         Module.CIMSIM_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN = 0;
         female.Wsum = 2;
-        Module.cjw(&female, 2);
+        Module.PupationWeight_Calculation(&female, 2);
         Assert.Equal(2 * (0.5 - 0.1) / -1 + 0.5, female.Wpupper, 12);
         Module.CIMSIM_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T = 0.7;
         Module.CIMSIM_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL = 1;
         Module.CIMSIM_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION = 0;
         Module.CIMSIM_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN = 0;
-        Module.cjw(&male, 2);
+        Module.PupationWeight_Calculation(&male, 2);
         Assert.Equal(0.0, male.Wpupper, 12);
         var empty = new Larvae_Cohort { Wpupper = 7 };
-        Assert.Equal(0.0, Module.cjw(&empty, 2));
+        Assert.Equal(0.0, Module.PupationWeight_Calculation(&empty, 2));
         Assert.Equal(7.0, empty.Wpupper);
     }
 
@@ -274,17 +274,17 @@ public unsafe class EngineTests
     public void Container_habitat_and_predators_floor_and_ceiling()
     {
         var container = new Receptacle { CFU = 10, predator = 10 };
-        Module.ckd(&container, 1, 2, 0, 0, 20, 1, 0, 1000, 1, 100);
+        Module.Habitat_Calculation(&container, 1, 2, 0, 0, 20, 1, 0, 1000, 1, 100);
         Assert.Equal(7.685039 * 0 + 0.266995 + 4 * 0.007053 + 15.033426, container.Mdepth, 9);
         Assert.Equal(0.925636, container.Mmortality, 9);
         Assert.Equal(10 - 0.925636 - 1 + 2, container.CFU, 9);
-        Module.ckd(&container, 1, 2, 0, 0, 20, 1, 0, 1, 1, 100);
+        Module.Habitat_Calculation(&container, 1, 2, 0, 0, 20, 1, 0, 1, 1, 100);
         Assert.Equal(2, container.CFU, 9);
-        Module.ckd(&container, 1, 2, 0, 0, 20, 1, 0, 1000, 1, 1.5);
+        Module.Habitat_Calculation(&container, 1, 2, 0, 0, 20, 1, 0, 1000, 1, 1.5);
         Assert.Equal(1.5, container.CFU, 9);
-        Module.cke(&container, 1, 2, 0.5);
+        Module.Predator_Calculation(&container, 1, 2, 0.5);
         Assert.Equal(8, container.predator, 9);
-        Module.cke(&container, -4, 0, 2);
+        Module.Predator_Calculation(&container, -4, 0, 2);
         Assert.Equal(-4, container.predator, 9);
     }
 
@@ -292,14 +292,14 @@ public unsafe class EngineTests
     public void Cohort_set_up()
     {
         var male = new Male_Adult_Cohort();
-        Module.cjz(&male, 10, 0.5, 3, 1, 0.2, 4, 6, true, 7);
+        Module.Male_Adult_Cohort_Init(&male, 10, 0.5, 3, 1, 0.2, 4, 6, true, 7);
         Assert.Equal((10.0, 0.5, 3, 1, 4, true, 7), (male.num, male.avgWt, male.genotype, male.wolbachia, male.age, male.Mature, male.Release_Date));
-        Module.cjz(&male);
+        Module.Male_Adult_Cohort_Init(&male);
         Assert.Equal((0.0, false, 0), (male.num, male.Mature, male.wolbachia));
         var pupae = new Pupae_Cohort { physdev = 3, t = 2 };
-        Module.ckb(&pupae, false, 20, 0.4, 5, 1, 9);
+        Module.Pupae_Cohort_Init(&pupae, false, 20, 0.4, 5, 1, 9);
         Assert.Equal((false, 20.0, 0.0, 0.0, 9.0, 5), (pupae.sex, pupae.num, pupae.physdev, pupae.t, pupae.age_since_hatch, pupae.genotype));
-        Module.ckb(&pupae);
+        Module.Pupae_Cohort_Init(&pupae);
         Assert.Equal((true, 0.0), (pupae.sex, pupae.num));
         var pair = new std.hr();
         double first = 1, second = 2;

@@ -1,8 +1,9 @@
 using System;
 
 /// <summary>
-/// Loads the parameters from a configuration file and runs one egg cohort through cdm day by day,
-/// taking off what hatches and printing the eggs left and hatched each day.
+/// Loads the parameters from a configuration file and runs one egg cohort through
+/// Eggs_Daily_Calculation day by day, taking off what hatches and printing the eggs left and hatched
+/// each day.
 /// </summary>
 internal static class Program
 {
@@ -25,7 +26,7 @@ internal static class Program
             // A mild day that warms and cools, in a container that is dry for five days, then wet for five.
             double mean = 25 + 5 * Math.Sin(Module.Date / 5.0);
             double water = Module.Date % 10 < 5 ? 0.0 : 3.0;
-            double hatched = Module.cdm(&cohort, mean + 6, mean - 6, mean, mean + 5, mean - 5, water, 0.3, 10, mean);
+            double hatched = Module.Eggs_Daily_Calculation(&cohort, mean + 6, mean - 6, mean, mean + 5, mean - 5, water, 0.3, 10, mean);
             cohort.num -= hatched;
             Console.WriteLine($"{Module.Date}\t{cohort.num:0.##}\t{hatched:0.##}");
         }

@@ -1,8 +1,9 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// An egg cohort as cdm reads it: count +0, height +8, embryonation development +16, age in days
-/// +24, embryonated flag +28, the genotype words +32 and, for the mother's genotype, +40.
+/// An egg cohort as Eggs_Daily_Calculation reads it: count +0, height +8, embryonation development
+/// +16, age in days +24, embryonated flag +28, the genotype words +32 and, for the mother's
+/// genotype, +40.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 48)]
 public struct Eggs_Cohort

@@ -9,7 +9,7 @@ internal partial class Module
     /// and +40 genotype words. The age is incremented on every call that gets past the empty check,
     /// whatever else happens.
     /// </summary>
-    public static unsafe double cdm(
+    public static unsafe double Eggs_Daily_Calculation(
             Eggs_Cohort* cohort,
             double dryMaximumTemperature,
             double dryMinimumTemperature,

@@ -11,7 +11,7 @@ internal static unsafe partial class Module
     /// Computes the pupation weight thresholds for a larval cohort from its sex, the simulation
     /// mode and t_since_hatched, and stores them in the cohort; the return value is always 0.
     /// </summary>
-    public static double cjw(Larvae_Cohort* n, double t_since_hatched)
+    public static double PupationWeight_Calculation(Larvae_Cohort* n, double t_since_hatched)
     {
 
         // Empty cohorts keep their previous thresholds untouched.
@@ -140,7 +140,7 @@ internal static unsafe partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Male_Adult_Cohort* cjz(Male_Adult_Cohort* n)
+    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* n)
     {
         // Default male cohort: empty, immature, and with no wolbachia; genotype,
         // age_since_hatch and Release_Date are not set.
@@ -157,7 +157,7 @@ internal static unsafe partial class Module
 
     [System.Runtime.CompilerServices.SpecialName]
 
-    public static Male_Adult_Cohort* cjz(Male_Adult_Cohort* n, double num,
+    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* n, double num,
         double avgWt,
         int genotype,
         int wolbachia,
@@ -183,7 +183,7 @@ internal static unsafe partial class Module
 
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Pupae_Cohort* ckb(Pupae_Cohort* n)
+    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* n)
     {
         // Default pupae cohort is male (sex true) and empty; genotype is not set.
         n->num = 0;
@@ -200,7 +200,7 @@ internal static unsafe partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Pupae_Cohort* ckb(Pupae_Cohort* n, [MarshalAs(UnmanagedType.U1)] bool sex, double num, double avgWeight, int genotype, int wolbachia, double age_since_hatch)
+    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* n, [MarshalAs(UnmanagedType.U1)] bool sex, double num, double avgWeight, int genotype, int wolbachia, double age_since_hatch)
     {
         n->num = num;
         // A new pupae cohort always starts with zero development, time and degree-days,
@@ -223,7 +223,7 @@ internal static unsafe partial class Module
     /// Updates depth, survival, CFU and food for one receptacle; each step reads the values
     /// written by the step before it.
     /// </summary>
-    public static void ckd(Receptacle* n, double MinD, double MaxD, double MeanD, double DD, double temp, double Volume, double d, double Area, double time, double mortality)
+    public static void Habitat_Calculation(Receptacle* n, double MinD, double MaxD, double MeanD, double DD, double temp, double Volume, double d, double Area, double time, double mortality)
     {
         double acii;
 
@@ -272,7 +272,7 @@ internal static unsafe partial class Module
     /// Predator load first decays by the fraction mortality, is floored at 0, then gains the
     /// new larvivore and treefall inputs.
     /// </summary>
-    public static void cke(Receptacle* n, double Larvivore, double Treefall, double mortality)
+    public static void Predator_Calculation(Receptacle* n, double Larvivore, double Treefall, double mortality)
     {
         double eksi = (1 - mortality) * n->predator;
         n->predator = eksi;
