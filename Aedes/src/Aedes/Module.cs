@@ -11,121 +11,116 @@ internal static unsafe partial class Module
     /// Computes the pupation weight thresholds for a larval cohort from its sex, the simulation
     /// mode and t_since_hatched, and stores them in the cohort; the return value is always 0.
     /// </summary>
-    public static double PupationWeight_Calculation(Larvae_Cohort* n, double t_since_hatched)
+    public static double PupationWeight_Calculation(Larvae_Cohort* cohort, double t_since_hatched)
     {
 
         // Empty cohorts keep their previous thresholds untouched.
-        if (n->num == 0)
+        if (cohort->num == 0)
             return 0;
 
-        bool IR = true;
-        double sumWladybug, WupperDIV, sumDIV1, sumDIV2, sumDIV3, sumDIV4;
-        double wej_tim25 = 0, WindowSize = 0, Wej75 = 0, wej_tim75 = 0, WupperIntercept = 0;
-        double wej_tim25_75 = 0, wej_tim50_75 = 0, wej_tim75_75 = 0, wej_tim100_75 = 0;
+        double slopeTerm, physdevDifference, offset, offset25, offset50, offset75;
+        double minimumWeight = 0, maximalPhysdev = 0, intercept = 0, slope = 0, physdevForWmin = 0;
+        double intercept25 = 0, intercept50 = 0, intercept75 = 0, intercept100 = 0;
 
-        double WimIter, WimIter25, WimIter50, WimIter75, WimIter100, Wtim25, Wtim50, Wtim75, Wtim100, Wtim, Wupper;
-        if (n->sex == false)
+        double physdevSlope, physdevSlope25, physdevSlope50, physdevSlope75, physdevSlope100, Wupper25, Wupper50, Wupper75, Wupper100, Wupper;
+        if (cohort->sex == false)
         {
             if (SIMULATION_MODE1 == false) //CIMSIM
             {
-                wej_tim25 = CIMSIM_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
-                WindowSize = CIMSIM_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
-                Wej75 = CIMSIM_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;    //Wupper
-                wej_tim75 = CIMSIM_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                WupperIntercept = CIMSIM_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
+                minimumWeight = CIMSIM_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
+                maximalPhysdev = CIMSIM_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
+                intercept = CIMSIM_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;    //Wupper
+                slope = CIMSIM_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                physdevForWmin = CIMSIM_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
             }
-            // IR is always true here, so this test only checks that SIMULATION_MODE1 is true;
-            // the two branches cover both modes and exactly one runs.
-            if ((SIMULATION_MODE1 == true) && (SIMULATION_MODE1 == IR))   //IR
+            // The two branches cover both modes and exactly one runs.
+            if (SIMULATION_MODE1 == true)   //IR
             {
-                wej_tim25 = SKEETER_BUSTER_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
-                WindowSize = SKEETER_BUSTER_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
-                Wej75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                wej_tim25_75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25;
-                wej_tim50_75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50;
-                wej_tim75_75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75;
-                wej_tim100_75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100;
+                minimumWeight = SKEETER_BUSTER_FEMALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
+                maximalPhysdev = SKEETER_BUSTER_FEMALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
+                intercept = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                intercept25 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25;
+                intercept50 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50;
+                intercept75 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75;
+                intercept100 = SKEETER_BUSTER_FEMALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100;
         
-                wej_tim75 = SKEETER_BUSTER_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                WupperIntercept = SKEETER_BUSTER_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
+                slope = SKEETER_BUSTER_FEMALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                physdevForWmin = SKEETER_BUSTER_FEMALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
             }
         }
         else
         {
             if (SIMULATION_MODE1 == false)   //CIMSIM
             {
-                wej_tim25 = CIMSIM_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
-                WindowSize = CIMSIM_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
-                Wej75 = CIMSIM_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;    //Wupper
-                wej_tim75 = CIMSIM_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                WupperIntercept = CIMSIM_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
+                minimumWeight = CIMSIM_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
+                maximalPhysdev = CIMSIM_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
+                intercept = CIMSIM_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;    //Wupper
+                slope = CIMSIM_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                physdevForWmin = CIMSIM_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
             }
-            if ((SIMULATION_MODE1 == true) && (SIMULATION_MODE1 == IR))     //IR
+            if (SIMULATION_MODE1 == true)     //IR
             {
-                wej_tim25 = SKEETER_BUSTER_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
-                WindowSize = SKEETER_BUSTER_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
-                Wej75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                wej_tim25_75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25;
-                wej_tim50_75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50;
-                wej_tim75_75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75;
-                wej_tim100_75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100;
+                minimumWeight = SKEETER_BUSTER_MALE_LARVAE_ABSOLUTE_MINIMUM_WEIGHT_FOR_PUPATION;
+                maximalPhysdev = SKEETER_BUSTER_MALE_LARVAE_MAXIMAL_PHYSIOLOGICAL_DEVELOPMENTAL_TIME_FOR_SURVIVAL;
+                intercept = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                intercept25 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_25;
+                intercept50 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_50;
+                intercept75 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_75;
+                intercept100 = SKEETER_BUSTER_MALE_LARVAE_INTERCEPT_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T_100;
             
-                wej_tim75 = SKEETER_BUSTER_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
-                WupperIntercept = SKEETER_BUSTER_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
+                slope = SKEETER_BUSTER_MALE_LARVAE_SLOPE_OF_MINIMAL_LARVAL_WEIGHT_FOR_PUPATION_AS_FUNCTION_OF_T;
+                physdevForWmin = SKEETER_BUSTER_MALE_LARVAE_PHYSIOLOGICAL_DEVELOPMENTAL_PERCENT_FOR_WMIN;
             }
         }
 
 
         // Time-dependent part of every threshold, the same for the main and quantile weights;
         // only the intercepts differ between them.
-        sumWladybug = wej_tim75 * t_since_hatched;
+        slopeTerm = slope * t_since_hatched;
 
         //This is for generalized quantiles of pupation
-        Wtim = sumWladybug + Wej75;
+        Wupper = slopeTerm + intercept;
         // The per-quantile intercepts stay 0 in CIMSIM mode, so these values are used only by
         // the IR branch.
-        Wtim25 = sumWladybug + wej_tim25_75;
-        Wtim50 = sumWladybug + wej_tim50_75;
-        Wtim75 = sumWladybug + wej_tim75_75;
-        Wtim100 = sumWladybug + wej_tim100_75;
+        Wupper25 = slopeTerm + intercept25;
+        Wupper50 = slopeTerm + intercept50;
+        Wupper75 = slopeTerm + intercept75;
+        Wupper100 = slopeTerm + intercept100;
 
-        Wupper = Wtim;
+        // Shared divisor for every slope and offset below; if physdevForWmin equals
+        // maximalPhysdev it is zero and all results become infinite or NaN.
+        physdevDifference = physdevForWmin - maximalPhysdev;
+        physdevSlope = (Wupper - minimumWeight) / physdevDifference;
 
-        // Shared divisor for every slope and offset below; if WupperIntercept equals
-        // WindowSize it is zero and all results become infinite or NaN.
-        WupperDIV = WupperIntercept - WindowSize;
-        WimIter = (Wupper - wej_tim25) / WupperDIV;
+        physdevSlope25 = (Wupper25 - minimumWeight) / physdevDifference;
+        physdevSlope50 = (Wupper50 - minimumWeight) / physdevDifference;
+        physdevSlope75 = (Wupper75 - minimumWeight) / physdevDifference;
+        physdevSlope100 = (Wupper100 - minimumWeight) / physdevDifference;
 
-        WimIter25 = (Wtim25 - wej_tim25) / WupperDIV;
-        WimIter50 = (Wtim50 - wej_tim25) / WupperDIV;
-        WimIter75 = (Wtim75 - wej_tim25) / WupperDIV;
-        WimIter100 = (Wtim100 - wej_tim25) / WupperDIV;
-
-        // CIMSIM result: the threshold scales with Wsum by WimIter and is offset by Wupper,
+        // CIMSIM result: the threshold scales with Wsum by physdevSlope and is offset by Wupper,
         // unlike the IR formula below.
         if (SIMULATION_MODE1 == false)
         {
-            n->Wpupper = n->Wsum * WimIter + Wupper;
+            cohort->Wpupper = cohort->Wsum * physdevSlope + Wupper;
         }
 
-        double sumWlower;
-        // IR is always true, so this branch runs exactly when SIMULATION_MODE1 is true and
-        // then overwrites Wpupper and fills pu25..pu100 from a line through (WupperIntercept,
-        // wej_tim25) and (WindowSize, W).
-        if (SIMULATION_MODE1 == IR)
+        double minimumTerm;
+        // IR mode overwrites Wpupper and fills pu25..pu100 from a line through (physdevForWmin,
+        // minimumWeight) and (maximalPhysdev, W).
+        if (SIMULATION_MODE1 == true)
         {
-            sumWlower = WupperIntercept * wej_tim25;
-            // Worked example: with WupperIntercept 0.8, wej_tim25 0.1, Wupper 0.5, WindowSize
-            // 1.6, WupperDIV is -0.8, so sumDIV1 = (0.08 - 0.8) / -0.8 = 0.9.
-            sumDIV1 = (sumWlower - Wupper * WindowSize) / WupperDIV;
-            n->Wpupper = sumDIV1 + WimIter * n->Wsum;
-            sumDIV2 = (sumWlower - Wtim25 * WindowSize) / WupperDIV;
-            n->pu25 = sumDIV2 + WimIter25 * n->Wsum;
-            sumDIV3 = (sumWlower - Wtim50 * WindowSize) / WupperDIV;
-            n->pu50 = sumDIV3 + WimIter50 * n->Wsum;
-            sumDIV4 = (sumWlower - Wtim75 * WindowSize) / WupperDIV;
-            n->pu75 = sumDIV4 + WimIter75 * n->Wsum;
-            n->pu100 = (sumWlower - Wtim100 * WindowSize) / WupperDIV + WimIter100 * n->Wsum;
+            minimumTerm = physdevForWmin * minimumWeight;
+            // Worked example: with physdevForWmin 0.8, minimumWeight 0.1, Wupper 0.5,
+            // maximalPhysdev 1.6, physdevDifference is -0.8, so offset = (0.08 - 0.8) / -0.8 = 0.9.
+            offset = (minimumTerm - Wupper * maximalPhysdev) / physdevDifference;
+            cohort->Wpupper = offset + physdevSlope * cohort->Wsum;
+            offset25 = (minimumTerm - Wupper25 * maximalPhysdev) / physdevDifference;
+            cohort->pu25 = offset25 + physdevSlope25 * cohort->Wsum;
+            offset50 = (minimumTerm - Wupper50 * maximalPhysdev) / physdevDifference;
+            cohort->pu50 = offset50 + physdevSlope50 * cohort->Wsum;
+            offset75 = (minimumTerm - Wupper75 * maximalPhysdev) / physdevDifference;
+            cohort->pu75 = offset75 + physdevSlope75 * cohort->Wsum;
+            cohort->pu100 = (minimumTerm - Wupper100 * maximalPhysdev) / physdevDifference + physdevSlope100 * cohort->Wsum;
         }
 
         return 0;
@@ -140,24 +135,24 @@ internal static unsafe partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* n)
+    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* cohort)
     {
         // Default male cohort: empty, immature, and with no wolbachia; genotype,
         // age_since_hatch and Release_Date are not set.
-        n->num = 0;
-        n->age = 0;
-        n->physdev = 0;
-        n->Mature = false;
-        n->avgWt = 0;
-        n->wolbachia = 0;
-        return n;
+        cohort->num = 0;
+        cohort->age = 0;
+        cohort->physdev = 0;
+        cohort->Mature = false;
+        cohort->avgWt = 0;
+        cohort->wolbachia = 0;
+        return cohort;
     }
 
     //**********************************************************
 
     [System.Runtime.CompilerServices.SpecialName]
 
-    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* n, double num,
+    public static Male_Adult_Cohort* Male_Adult_Cohort_Init(Male_Adult_Cohort* cohort, double num,
         double avgWt,
         int genotype,
         int wolbachia,
@@ -168,54 +163,54 @@ internal static unsafe partial class Module
         int Release_Date)
     {
         // All fields are copied as given; nothing is checked or clamped.
-        n->num = num;
-        n->age = age;
-        n->age_since_hatch = age_since_hatch;
-        n->physdev = physdev;
-        n->Mature = Mature;
-        n->avgWt = avgWt;
-        n->genotype = genotype;
-        n->wolbachia = wolbachia;
+        cohort->num = num;
+        cohort->age = age;
+        cohort->age_since_hatch = age_since_hatch;
+        cohort->physdev = physdev;
+        cohort->Mature = Mature;
+        cohort->avgWt = avgWt;
+        cohort->genotype = genotype;
+        cohort->wolbachia = wolbachia;
 
-        n->Release_Date = Release_Date;
-        return n;
+        cohort->Release_Date = Release_Date;
+        return cohort;
     }
 
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* n)
+    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* cohort)
     {
         // Default pupae cohort is male (sex true) and empty; genotype is not set.
-        n->num = 0;
-        n->altered_dd = 0;
-        n->t = 0;
-        n->age_since_hatch = 0;
-        n->avgWeight = 0;
-        n->physdev = 0;
-        n->dead = false;
+        cohort->num = 0;
+        cohort->altered_dd = 0;
+        cohort->t = 0;
+        cohort->age_since_hatch = 0;
+        cohort->avgWeight = 0;
+        cohort->physdev = 0;
+        cohort->dead = false;
 
-        n->sex = true;
-        n->wolbachia = 0;
-        return n;
+        cohort->sex = true;
+        cohort->wolbachia = 0;
+        return cohort;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* n, [MarshalAs(UnmanagedType.U1)] bool sex, double num, double avgWeight, int genotype, int wolbachia, double age_since_hatch)
+    public static Pupae_Cohort* Pupae_Cohort_Init(Pupae_Cohort* cohort, [MarshalAs(UnmanagedType.U1)] bool sex, double num, double avgWeight, int genotype, int wolbachia, double age_since_hatch)
     {
-        n->num = num;
+        cohort->num = num;
         // A new pupae cohort always starts with zero development, time and degree-days,
         // whatever its origin.
-        n->altered_dd = 0;
-        n->t = 0;
-        n->age_since_hatch = age_since_hatch;
-        n->avgWeight = avgWeight;
-        n->physdev = 0;
-        n->dead = false;
+        cohort->altered_dd = 0;
+        cohort->t = 0;
+        cohort->age_since_hatch = age_since_hatch;
+        cohort->avgWeight = avgWeight;
+        cohort->physdev = 0;
+        cohort->dead = false;
 
-        n->sex = sex;
-        n->genotype = genotype;
-        n->wolbachia = wolbachia;
-        return n;
+        cohort->sex = sex;
+        cohort->genotype = genotype;
+        cohort->wolbachia = wolbachia;
+        return cohort;
     }
 
 
@@ -223,48 +218,48 @@ internal static unsafe partial class Module
     /// Updates depth, survival, CFU and food for one receptacle; each step reads the values
     /// written by the step before it.
     /// </summary>
-    public static void Habitat_Calculation(Receptacle* n, double MinD, double MaxD, double MeanD, double DD, double temp, double Volume, double d, double Area, double time, double mortality)
+    public static void Habitat_Calculation(Receptacle* container, double MinD, double MaxD, double MeanD, double DD, double temp, double Volume, double d, double Area, double time, double maximumCFU)
     {
-        double acii;
+        double larvalSurvival;
 
         //Creates an Aedes aegypti habitat based upon damage and climate info
         //Mean Depth
-        double DDActual = MaxD * MaxD;
-        // Mean depth is quadratic in MeanD and uses MaxD squared via DDActual.
-        n->Mdepth = MeanD * MeanD * 7.685039 + MinD * 0.266995 + DDActual * 0.007053 + 15.033426;
+        double MaxDSquared = MaxD * MaxD;
+        // Mean depth is quadratic in MeanD and uses MaxD squared.
+        container->Mdepth = MeanD * MeanD * 7.685039 + MinD * 0.266995 + MaxDSquared * 0.007053 + 15.033426;
 
         //Max Depth
-        double DActual = 5.019385 - MeanD * 1.363636 + DDActual * 0.000982 + MinD * 0.807682;
+        double maxDepth = 5.019385 - MeanD * 1.363636 + MaxDSquared * 0.000982 + MinD * 0.807682;
         // Max depth falls with MeanD and can become negative for large MeanD, because nothing
         // clamps it.
-        n->Maxdepth = DActual;
+        container->Maxdepth = maxDepth;
 
         //Avg Depth
-        n->z = (DActual + n->Mdepth) * 0.5;
+        container->z = (maxDepth + container->Mdepth) * 0.5;
 
         //Larval Survival
-        acii = MeanD * 0.275191 + 0.925636 - DD * 0.009041;
+        larvalSurvival = MeanD * 0.275191 + 0.925636 - DD * 0.009041;
         // Stored as Mmortality while also used as the survival term below.
-        n->Mmortality = acii;
+        container->Mmortality = larvalSurvival;
 
         //Larval Death: CFU/Day
-        double beca = n->CFU - (1 - d) * acii - time * 1000 / Area;
-        // CFU is lowered by (1 - d) * acii and by time * 1000 / Area, then floored at 0; a
-        // zero Area gives an infinite loss.
-        n->CFU = beca;
-        if (beca < 0)
+        double reducedCFU = container->CFU - (1 - d) * larvalSurvival - time * 1000 / Area;
+        // CFU is lowered by (1 - d) * larvalSurvival and by time * 1000 / Area, then floored at 0;
+        // a zero Area gives an infinite loss.
+        container->CFU = reducedCFU;
+        if (reducedCFU < 0)
         {
-            n->CFU = 0;
+            container->CFU = 0;
         }
 
         //Larval Food
-        double eksi = temp * Volume * 0.1 + n->CFU;
+        double increasedCFU = temp * Volume * 0.1 + container->CFU;
         // Food is added after the floor, so the result is at least temp * Volume * 0.1 when
-        // that term is not negative; mortality then acts as a ceiling.
-        n->CFU = eksi;
-        if (eksi > mortality)
+        // that term is not negative; maximumCFU then acts as a ceiling.
+        container->CFU = increasedCFU;
+        if (increasedCFU > maximumCFU)
         {
-            n->CFU = mortality;
+            container->CFU = maximumCFU;
         }
     }
 
@@ -272,17 +267,17 @@ internal static unsafe partial class Module
     /// Predator load first decays by the fraction mortality, is floored at 0, then gains the
     /// new larvivore and treefall inputs.
     /// </summary>
-    public static void Predator_Calculation(Receptacle* n, double Larvivore, double Treefall, double mortality)
+    public static void Predator_Calculation(Receptacle* container, double Larvivore, double Treefall, double mortality)
     {
-        double eksi = (1 - mortality) * n->predator;
-        n->predator = eksi;
-        if (eksi < 0)
+        double decayedPredator = (1 - mortality) * container->predator;
+        container->predator = decayedPredator;
+        if (decayedPredator < 0)
         {
             // The floor applies before the additions, so negative Larvivore or Treefall can
             // still leave predator below 0.
-            n->predator = 0;
+            container->predator = 0;
         }
-        n->predator = n->predator + Larvivore + Treefall;
+        container->predator = container->predator + Larvivore + Treefall;
     }
 
     //**********************************************************
