@@ -3,11 +3,8 @@ using System;
 internal partial class Module
 {
     /// <summary>
-    /// Advances one egg cohort by one day and returns the number of eggs that hatch. Field layout
-    /// as the code reads it: +0 egg count (double), +8 cohort height (double), +16 accumulated
-    /// embryonation development (double), +24 age in days (int), +28 embryonated flag (byte), +32
-    /// and +40 genotype words. The age is incremented on every call that gets past the empty check,
-    /// whatever else happens.
+    /// Advances one egg cohort by one day and returns the number of eggs that hatch. The age is
+    /// incremented on every call that gets past the empty check, whatever else happens.
     /// </summary>
     public static unsafe double Eggs_Daily_Calculation(
             Eggs_Cohort* cohort,
@@ -22,7 +19,6 @@ internal partial class Module
             double meanTemperature
         )
     {
-        var isOn = true;
         double temperatureSurvival;
         double predationSurvival;
         double hatchRatio;
@@ -32,7 +28,7 @@ internal partial class Module
         double hatched = 0.0;
         hatchRatio = 0.0;
         // An empty cohort returns before its age is advanced, so empty cohorts never age.
-        if ( *(double*)cohort == 0.0 )
+        if ( cohort->num == 0.0 )
         {
             return 0.0;
         }
@@ -154,32 +150,32 @@ internal partial class Module
         // The genetic fitness cost is applied once per cohort, on the day its age equals the
         // stage-specific age, and never when Date is 0. It thins the count before the daily
         // survival is applied.
-        if ( FITNESS_COST_STAGE == 0 && *(int*)((nint)cohort + 24) == FITNESS_COST_STAGE_SPECIFIC_AGE && Date != 0 )
+        if ( FITNESS_COST_STAGE == 0 && cohort->age == FITNESS_COST_STAGE_SPECIFIC_AGE && Date != 0 )
         {
             // Method 4 scores fitness from both genotype words; the other methods score it from
             // the first word only.
             if ( GENETIC_CONTROL_METHOD == 4 )
             {
-                fitness = Fitness_Calculation_Medea(*(int*)((nint)cohort + 32), *(int*)((nint)cohort + 40));
-                *(double*)cohort = Binomial_Deviate(*(double*)cohort, fitness);
+                fitness = Fitness_Calculation_Medea(cohort->genotype, cohort->mother_genotype);
+                cohort->num = Binomial_Deviate(cohort->num, fitness);
             }
             else
             {
-                fitness = Fitness_Calculation(*(int*)((nint)cohort + 32));
-                *(double*)cohort = Binomial_Deviate(*(double*)cohort, fitness);
+                fitness = Fitness_Calculation(cohort->genotype);
+                cohort->num = Binomial_Deviate(cohort->num, fitness);
             }
         }
         // nominalSurvival is the baseline daily survival; the other three factors only lower it.
         dailySurvival = predationSurvival * dryingSurvival * temperatureSurvival * nominalSurvival;
         // In stochastic mode the survivors are drawn from a binomial distribution. Otherwise the
         // count is scaled deterministically and may become fractional.
-        if ( SIMULATION_MODE2 == isOn )
+        if ( SIMULATION_MODE2 )
         {
-            *(double*)cohort = Binomial_Deviate(*(double*)cohort, dailySurvival);
+            cohort->num = Binomial_Deviate(cohort->num, dailySurvival);
         }
         if ( !SIMULATION_MODE2 )
         {
-            *(double*)cohort = *(double*)cohort * dailySurvival;
+            cohort->num = cohort->num * dailySurvival;
         }
         // Converts water level into a whole submerged height that is compared with the cohort
         // height. Mode 1 uses a scale ten times larger: for a water level of 1.3 it gives
@@ -188,35 +184,35 @@ internal partial class Module
         {
             submergedHeight = (int)Math.Round(waterLevel * 0.5 + 0.2);
         }
-        if ( SIMULATION_MODE1 == isOn )
+        if ( SIMULATION_MODE1 )
         {
             submergedHeight = (int)Math.Round(waterLevel * 5.0 + 2.0);
         }
         // Eggs not yet marked as embryonated either accumulate development or, once past the
         // threshold, get their first hatch chance. That first chance also sets the flag, unless
         // the eggs hatch fully.
-        if ( *(byte*)((nint)cohort + 28) == 0 )
+        if ( cohort->embryonated == 0 )
         {
-            if ( *(double*)((nint)cohort + 16) > PHYSIOLOGICAL_DEVELOPMENT_THRESHOLD_EMBRYONATION )
+            if ( cohort->physdev > PHYSIOLOGICAL_DEVELOPMENT_THRESHOLD_EMBRYONATION )
             {
                 if ( meanTemperature >= MINIMUM_TEMPERATURE_FOR_EGGHATCH )
                 {
                     // Flooded eggs hatch completely on the day they embryonate. Unflooded eggs
                     // release only a fixed fraction and switch to the embryonated state.
-                    if ( *(double*)((nint)cohort + 8) <= submergedHeight )
+                    if ( cohort->height <= submergedHeight )
                     {
                         hatchRatio = 1.0;
                     }
                     else
                     {
                         hatchRatio = RATIO_OF_EGGS_HATCHING_WITHOUT_FLOODING;
-                        *(sbyte*)((nint)cohort + 28) = 1;
+                        cohort->embryonated = 1;
                     }
                 }
                 // Too cold to hatch: the eggs become embryonated and wait for later flooding.
                 if ( meanTemperature < MINIMUM_TEMPERATURE_FOR_EGGHATCH )
                 {
-                    *(sbyte*)((nint)cohort + 28) = 1;
+                    cohort->embryonated = 1;
                     hatchRatio = 0.0;
                 }
             }
@@ -228,10 +224,10 @@ internal partial class Module
                 kelvin = meanTemperature + 273.15;
                 inverseKelvin = 1.0 / kelvin;
                 inverseGasConstant = 1.0 / R;
-                *(double*)((nint)cohort + 16) = Math.Exp(inverseGasConstant * DHA_EMBRYONATION * (0.003355704697986577 - inverseKelvin)) * (kelvin * 0.003355704697986577) * RO25_EMBRYONATION / (Math.Exp((1.0 / THALF_EMBRYONATION - inverseKelvin) * (inverseGasConstant * DHH_EMBRYONATION)) + 1.0) * 24.0 + *(double*)((nint)cohort + 16);
+                cohort->physdev = Math.Exp(inverseGasConstant * DHA_EMBRYONATION * (0.003355704697986577 - inverseKelvin)) * (kelvin * 0.003355704697986577) * RO25_EMBRYONATION / (Math.Exp((1.0 / THALF_EMBRYONATION - inverseKelvin) * (inverseGasConstant * DHH_EMBRYONATION)) + 1.0) * 24.0 + cohort->physdev;
             }
         }
-        else if ( meanTemperature >= MINIMUM_TEMPERATURE_FOR_EGGHATCH && *(double*)((nint)cohort + 8) <= submergedHeight )
+        else if ( meanTemperature >= MINIMUM_TEMPERATURE_FOR_EGGHATCH && cohort->height <= submergedHeight )
         {
             // Embryonated eggs hatch at a daily fraction only while warm enough and submerged.
             hatchRatio = DAILY_RATIO_OF_EMBRYONATED_EGGS_THAT_HATCH_IF_SUBMERGED;
@@ -240,16 +236,16 @@ internal partial class Module
         // are returned but not subtracted from the cohort here; the caller has to do that.
         if ( waterLevel != 0.0 && hatchRatio > 0.0 )
         {
-            if ( SIMULATION_MODE2 == isOn )
+            if ( SIMULATION_MODE2 )
             {
-                hatched = Binomial_Deviate(*(double*)cohort, hatchRatio);
+                hatched = Binomial_Deviate(cohort->num, hatchRatio);
             }
             if ( !SIMULATION_MODE2 )
             {
-                hatched = *(double*)cohort * hatchRatio;
+                hatched = cohort->num * hatchRatio;
             }
         }
-        *(int*)((nint)cohort + 24) = *(int*)((nint)cohort + 24) + 1;
+        cohort->age = cohort->age + 1;
         return hatched;
     }
 
