@@ -302,7 +302,6 @@ internal partial class Module
         int betaAlleles;
         int alleles;
         double dominance;
-        int mdType;
         switch ( GENETIC_CONTROL_METHOD )
         {
             case 0:
@@ -499,10 +498,9 @@ internal partial class Module
                 // Meiotic-drive fitness is looked up by exact genotype code. The if/else chain
                 // that follows overrides the heterozygote values set just before it. Any code not
                 // listed keeps a fitness of 1.0.
-                mdType = MD_TYPE;
-                if ( mdType != 1 )
+                if ( MD_TYPE != 1 )
                 {
-                    if ( mdType == 2 )
+                    if ( MD_TYPE == 2 )
                     {
                         fitness = 1.0;
                         if ( genotype == 4 || genotype == 16 )
@@ -571,12 +569,11 @@ internal partial class Module
                             }
                         }
                         int current = killingLocus;
-                        int lociTotal = NUMBER_OF_FEMALE_KILLING_LOCI;
                         killingLocus++;
                         shift += 2;
                         // The loop runs exactly NUMBER_OF_FEMALE_KILLING_LOCI times and at least
                         // once.
-                        if ( current >= lociTotal )
+                        if ( current >= NUMBER_OF_FEMALE_KILLING_LOCI )
                         {
                             break;
                         }
@@ -667,16 +664,7 @@ internal partial class Module
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public static unsafe bool ceh(std.a.const_iterator* self, std.a.const_iterator* _Right)
     {
-        int differs;
-        if ( *(int*)self == *(int*)_Right )
-        {
-            differs = 0;
-        }
-        else
-        {
-            differs = 1;
-        }
-        return differs != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     [System.Runtime.CompilerServices.SpecialName]

@@ -471,13 +471,13 @@ internal static partial class Module
     public static unsafe std.bh* bbn(std.bh* _this, std.aq* _Al)
     {
         /* do nothing */
-        return (std.bh*)_this;
+        return _this;
     }
 
     public static unsafe std.aq* bbo(std.aq* _this, std.aq* __unnamed000)
     {
         /* do nothing */
-        return (std.aq*)_this;
+        return _this;
     }
 
     public static unsafe std.at._Node** bbp(std.at._Node* _Pnode)
@@ -617,13 +617,13 @@ internal static partial class Module
     public static unsafe std.bm* bcp(std.bm* _this, std.ax* _Al)
     {
         /* do nothing */
-        return (std.bm*)_this;
+        return _this;
     }
 
     public static unsafe std.ax* bcq(std.ax* _this)
     {
         /* do nothing */
-        return (std.ax*)_this;
+        return _this;
     }
 
     public static unsafe std.az._Node** bcr(std.az._Node* _Pnode)
@@ -726,13 +726,13 @@ internal static partial class Module
     public static unsafe std.bp* bdh(std.bp* _this, std.bb* _Al)
     {
         /* do nothing */
-        return (std.bp*)_this;
+        return _this;
     }
 
     public static unsafe std.bb* bdi(std.bb* _this)
     {
         /* do nothing */
-        return (std.bb*)_this;
+        return _this;
     }
 
     public static unsafe std.bq._Node** bdj(std.bq._Node* _Pnode)
